@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// One guildmate row in the status list. Only the status image colour changes with the state.
+/// </summary>
+public class ChatStatus_Entry : MonoBehaviour 
+{
+    public enum CHAT_STATUS
+    {
+        ONLINE_PLAYING,
+        ONLINE_CHATTING,
+        OFFLINE
+    }
+
+    public Text PlayerName;
+
+
+
+    public Color Online_Chatting_Color;
+    public Color Online_Playing_Color;
+    public Color Offline_Color;
+    public Image Status_Image;
+
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+
+    /// <summary>
+    /// Every row starts OFFLINE when AddFriends creates it.
+    /// </summary>
+    public void SetStatus(CHAT_STATUS status)
+    {
+        switch (status)
+        {
+            case CHAT_STATUS.ONLINE_PLAYING:
+                Status_Image.color = Online_Playing_Color;
+                break;
+
+
+            case CHAT_STATUS.ONLINE_CHATTING:
+                Status_Image.color = Online_Chatting_Color;
+                break;
+
+            case CHAT_STATUS.OFFLINE:
+                Status_Image.color = Offline_Color;
+                break;
+
+            default:
+                break;
+        }
+    }
+}
