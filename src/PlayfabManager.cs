@@ -240,6 +240,7 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
                     AfterLogin_FSM.SendEvent("AfterLoginTestForLoggedID");
                     Deck_FSM.SendEvent("FillDeck");
                     UserLoggedAndPlayingGame = true; 
+                    PlayFabClientAPI.GetPhotonAuthenticationToken(new GetPhotonAuthenticationTokenRequest { PhotonApplicationId = ChatClientPhotonManager.instance.PhotonAppID }, OnPhotonAuthenticationSuccess, OnPlayFabError);
 
                     IsFBLinked();
                     SetupNotifications();

@@ -7,10 +7,16 @@ namespace Facebook.Unity
 {
 	public delegate void FacebookDelegate<T>(T result);
 
+	public class AccessToken
+	{
+		public string TokenString;
+	}
+
 	public interface ILoginResult
 	{
 		bool Cancelled { get; }
 		string Error { get; }
+		AccessToken AccessToken { get; }
 	}
 
 	public static class FB
@@ -32,6 +38,7 @@ namespace Facebook.Unity
 		{
 			public bool Cancelled { get { return true; } }
 			public string Error { get { return null; } }
+			public AccessToken AccessToken { get { return null; } }
 		}
 	}
 }

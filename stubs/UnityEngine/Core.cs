@@ -144,7 +144,7 @@ namespace UnityEngine
 		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	}
 
-	public enum SleepTimeout { NeverSleep = -1, SystemSetting = -2 }
+	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 	public static class Screen { public static int sleepTimeout; }
 
 	public static class SystemInfo
@@ -203,5 +203,6 @@ namespace UnityEngine
 	public class GUIText : Behaviour { public string text = ""; }
 }
 
-namespace UnityEngine.SceneManagement { }
-namespace UnityEngine.SocialPlatforms.Impl { }
+// Namespaces that the scripts import without using a type of them: a namespace needs a type to be seen.
+namespace UnityEngine.SceneManagement { internal class Imported { } }
+namespace UnityEngine.SocialPlatforms.Impl { internal class Imported { } }

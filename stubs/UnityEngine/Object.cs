@@ -42,10 +42,10 @@ namespace UnityEngine
 			GameObject copy = GameObject.Clone(go, null);
 			return original is Component oc ? copy.GetComponent(oc.GetType()) : copy;
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			Object o = Instantiate(original);
-			(o is Component c ? c.gameObject : (GameObject)o).transform.position = position;
+			T o = Instantiate(original);
+			(o is Component c ? c.gameObject : o as GameObject).transform.position = position;
 			return o;
 		}
 
@@ -172,7 +172,6 @@ namespace UnityEngine
 			copy.rect.localPosition = original.rect.localPosition;
 			copy.rect.localScale = original.rect.localScale;
 			if (parent != null) copy.rect.SetParent(parent, false);
-			else if (original.rect.parent != null) copy.rect.SetParent(original.rect.parent, false);
 			foreach (var c in original.components)
 				if (!(c is Transform)) { var cc = (Component)Activator.CreateInstance(c.GetType(), true); copy.Attach(cc); map[c] = cc; }
 			StandInLoop.loading--;

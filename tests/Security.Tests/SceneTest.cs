@@ -11,10 +11,22 @@ public abstract class SceneTest : IDisposable
 	static readonly TextWriter console = Console.Out;
 	protected readonly StringWriter output = new StringWriter();
 
+	protected readonly string stateFile = Path.GetTempFileName();
+
 	protected SceneTest(params string[] args)
 	{
-		StandInLoop.Reset();
+		File.Delete(stateFile);
 		Console.SetOut(output);
+		Start("player-1", args);
+	}
+
+	// A start of the program on this device, on the test's PlayFab state.
+	protected void Start(string device, params string[] args)
+	{
+		StandInLoop.Reset();
+		ExitGames.Client.Photon.Chat.ChatService.Reset();
+		Environment.SetEnvironmentVariable("UNITY_DEVICE_ID", device);
+		PlayFab.Internal.PlayFabStandIn.Open(stateFile);
 		Scene.Build(args);
 		StandInLoop.Settle();
 		StandInLoop.Frame();
@@ -30,5 +42,5 @@ public abstract class SceneTest : IDisposable
 
 	protected static T Find<T>() where T : Component { return UnityEngine.Object.FindObjectOfType<T>(); }
 
-	public void Dispose() { Console.SetOut(console); }
+	public void Dispose() { Console.SetOut(console); File.Delete(stateFile); }
 }

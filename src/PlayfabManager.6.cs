@@ -1,0 +1,259 @@
+using System.Collections.Generic;
+using UnityEngine;
+using PlayFab;
+using PlayFab.ClientModels;
+using BrivaVia.Lantelin.Account;
+
+public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTitle, IPlayFabLoginParticipantUser
+{
+    private string buddyCoinsFriendID;
+
+    #region IPlayFabLoginParticipantTitle / IPlayFabLoginParticipantUser implementation
+
+    public void TitleDataReceived(GetTitleDataResult result)
+    {
+        PlayfabID = Login.PlayFabId;
+
+        LoadTitleData_Done = true;
+        EverythingIsLoaded();
+    }
+
+    /// <summary>
+    /// Reads back every key that the Save* methods write. The login fills the fields behind the
+    /// saving properties, so nothing is saved again; a missing key keeps the value as it is.
+    /// </summary>
+    public void UserDataReceived(GetUserDataResult result)
+    {
+        Dictionary<string, UserDataRecord> data = result.Data;
+        PlayerManager pm = PlayerManager.instance;
+
+        pm.PlayerCards_All_string = Text(data, "PlayerCards_All", string.Empty);
+        pm.PlayerCards_Deck_string = Text(data, "PlayerCards_Deck", string.Empty);
+        pm.OneTimeInapps_string = Text(data, "OneTimeInapps", string.Empty);
+        pm.ticketShards = Number(data, "Ticket_Shards", pm.ticketShards);
+        pm.friendReferralReached = Number(data, "FriendReferralReached", pm.friendReferralReached);
+        pm.level = Number(data, "Player_Level", pm.level);
+        pm.exp = Number(data, "Player_Exp", pm.exp);
+        pm.already5GemsDraw = Flag(data, "Already_5Gems_Draw", pm.already5GemsDraw);
+        pm.alreadyMadePurchase = Flag(data, "Already_Made_Purchase", pm.alreadyMadePurchase);
+        pm.friendReferralAlreadySent = Flag(data, "Already_FriendReferralAlreadySent", pm.friendReferralAlreadySent);
+        pm.buddyCoinsAlreadySent = Flag(data, "Already_SentBuddyCoins", pm.buddyCoinsAlreadySent);
+        pm.alreadyRated = Flag(data, "Already_Rated", pm.alreadyRated);
+        pm.isTutorialDone = Flag(data, "Is_Tutorial_Done", pm.isTutorialDone);
+        pm.freeSpinAvailable = Flag(data, "Free_Spin_Available", pm.freeSpinAvailable);
+        pm.isDungeonForFree = Flag(data, "Dungeon_For_Free", pm.isDungeonForFree);
+        pm.isBazaarAdAvailable = Flag(data, "Is_BazaarAdAvailable", pm.isBazaarAdAvailable);
+        pm.isGuildmaster = Flag(data, "Is_Guildmaster", pm.isGuildmaster);
+        pm.cardLordsStatusRefund = Number(data, "CardLords_Refund_Claimed", pm.cardLordsStatusRefund);
+        pm.guild_CrusadeLevel = Number(data, "Guild_CrusadeLevel", pm.guild_CrusadeLevel);
+        pm.crusadeReached = Number(data, "CrusadeReached", pm.crusadeReached);
+        pm.maxMapLevel_reached = Number(data, "Max_Level_Reached", pm.maxMapLevel_reached);
+        pm.lastGemsPurchaseDate = data.ContainsKey("LastGemsPurchaseDate") ? long.Parse(data["LastGemsPurchaseDate"].Value) : pm.lastGemsPurchaseDate;
+        pm.lantelin_NewGame_Version = Number(data, "Lantelin_NewGame_Version", pm.lantelin_NewGame_Version);
+        pm.paragonLevel = Number(data, "ParagonLevel", pm.paragonLevel);
+        pm.dailyTaskAvailable_CollectTribute = Flag(data, "DailyTask_COLLECT_TRIBUTE_available", pm.dailyTaskAvailable_CollectTribute);
+        pm.dailyTaskProgress_CollectTribute = Number(data, "DailyTask_COLLECT_TRIBUTE_progress", pm.dailyTaskProgress_CollectTribute);
+        pm.dailyTaskAvailable_DrawCard = Flag(data, "DailyTask_DRAW_CARDS_available", pm.dailyTaskAvailable_DrawCard);
+        pm.dailyTaskProgress_DrawCards = Number(data, "DailyTask_DRAW_CARDS_progress", pm.dailyTaskProgress_DrawCards);
+        pm.dailyTaskAvailable_Upgrade = Flag(data, "DailyTask_UPGRADE_CREATURE_available", pm.dailyTaskAvailable_Upgrade);
+        pm.dailyTaskProgress_UpgradeCreature = Number(data, "DailyTask_UPGRADE_CREATURE_progress", pm.dailyTaskProgress_UpgradeCreature);
+
+        ArenaManager.instance.already_Reward_Claimed = Flag(data, "Already_Arena_Claimed", ArenaManager.instance.already_Reward_Claimed);
+        ArenaManager.instance.attempts_Left = Number(data, "Arena_Attempts_Left", ArenaManager.instance.attempts_Left);
+
+        MapManager.instance.DiffReached_string = Text(data, "DiffReached", string.Empty);
+        MapManager.instance.ChestsOpene_string = Text(data, "ChestsOpened", string.Empty);
+
+        GUIManager.instance.BazarPrizeIDs_string = Text(data, "BazarPrizeIDs", string.Empty);
+        GUIManager.instance.BazarPrize_IsSouldOut_string = Text(data, "BazarPrizeIsSoldOut", string.Empty);
+        GUIManager.instance.SpinPrizeIDs_string = Text(data, "SpinAwards_ID", string.Empty);
+
+        // Without a saved list every souvenir is for sale ("0" per souvenir button).
+        string souvenirs = string.Empty;
+        foreach (SouvenirButton sb in FriendsManager.instance.SouvenirButtons)
+        {
+            souvenirs = souvenirs + "0;";
+        }
+        FriendsManager.instance.SouveniersAvailable.Items_string = Text(data, "SouveniersAvailable", souvenirs);
+
+        DungeonManager dm = DungeonManager.instance;
+        dm.Dungeon_Minions_string = Text(data, "Dungeon_Minions", string.Empty);
+        dm.Gold_Total = Number(data, "Dungeon_Gold", dm.Gold_Total);
+        dm.XP_Total = Number(data, "Dungeon_Exp", dm.XP_Total);
+        dm.Dust_Total = Number(data, "Dungeon_Dust", dm.Dust_Total);
+        dm.Gems_Total = Number(data, "Dungeon_Gems", dm.Gems_Total);
+        dm.Ticket_Total = Number(data, "Dungeon_Ticket", dm.Ticket_Total);
+        dm.Common_Total = Number(data, "Dungeon_Common", dm.Common_Total);
+        dm.Uncommon_Total = Number(data, "Dungeon_Uncommon", dm.Uncommon_Total);
+        dm.Rare_Total = Number(data, "Dungeon_Rare", dm.Rare_Total);
+        dm.Epic_Total = Number(data, "Dungeon_Epic", dm.Epic_Total);
+        dm.Legendary_Total = Number(data, "Dungeon_Legendary", dm.Legendary_Total);
+
+        GetUserData_Done = true;
+        EverythingIsLoaded();
+    }
+
+    static string Text(Dictionary<string, UserDataRecord> data, string key, string absent)
+    {
+        return data.ContainsKey(key) ? data[key].Value : absent;
+    }
+
+    static int Number(Dictionary<string, UserDataRecord> data, string key, int absent)
+    {
+        return data.ContainsKey(key) ? int.Parse(data[key].Value) : absent;
+    }
+
+    static bool Flag(Dictionary<string, UserDataRecord> data, string key, bool absent)
+    {
+        return data.ContainsKey(key) ? bool.Parse(data[key].Value) : absent;
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Adds to one virtual currency on the server. As in SubCurrency, the local balance changes only
+    /// in the callback, and a zero or negative amount sends nothing.
+    /// </summary>
+    public void AddCurrency(int amount, CURRENCY_TYPE type)
+    {
+        if (amount > 0)
+        {
+            AddUserVirtualCurrencyRequest request = new AddUserVirtualCurrencyRequest();
+            // Codes in the order of CURRENCY_TYPE.
+            request.VirtualCurrency = new string[] { "DU", "GE", "GO", "ME", "TI", "SR", "SE", "SL", "SM", "SP", "BC" }[(int)type];
+            request.Amount = amount;
+            SavingScreen.SetActive(true);
+            PlayFabClientAPI.AddUserVirtualCurrency(request, SubCurrenciesCallback, OnPlayFabError);
+        }
+    }
+
+    /// <summary>
+    /// Paragon starts the player's progress over: level, experience, crusade and the campaign map.
+    /// </summary>
+    public void ResetPlayerDataForParagon()
+    {
+        PlayerManager.instance.level = 1;
+        PlayerManager.instance.exp = 0;
+        SavePlayerLevelAndExp();
+        PlayerManager.instance.CrusadeReached = 0;
+
+        // SaveDiffReached also saves Max_Level_Reached.
+        PlayerManager.instance.maxMapLevel_reached = 0;
+        MapManager.instance.DiffReached.Clear();
+        MapManager.instance.ChestsOpened.Clear();
+        SaveDiffReached();
+        SaveChestsOpened();
+    }
+
+    #region Friend events: shared group "<PlayfabID>_FriendsShared", key "<senderId>;<type>;", value "<name>;[<amount>]"
+
+    public void CreateFriendEventsSharedData()
+    {
+        CreateSharedGroupRequest request = new CreateSharedGroupRequest();
+        request.SharedGroupId = PlayfabID + "_FriendsShared";
+        SavingScreen.SetActive(true);
+        // After the first login the group exists and the server refuses it again.
+        PlayFabClientAPI.CreateSharedGroup(request, CreateFriendEventsSharedDataCallback, OnPlayFabErrorSoft);
+    }
+
+    void CreateFriendEventsSharedDataCallback(CreateSharedGroupResult result)
+    {
+        SavingScreen.SetActive(false);
+    }
+
+    public void GetFriendsEventsSharedData()
+    {
+        GetSharedGroupDataRequest request = new GetSharedGroupDataRequest();
+        request.SharedGroupId = PlayfabID + "_FriendsShared";
+        request.GetMembers = false;
+        SavingScreen.SetActive(true);
+        PlayFabClientAPI.GetSharedGroupData(request, GetFriendsEventsSharedDataCallback, OnPlayFabErrorSoft);
+    }
+
+    void GetFriendsEventsSharedDataCallback(GetSharedGroupDataResult result)
+    {
+        SavingScreen.SetActive(false);
+        FriendsManager.instance.ProcessEventsInFriendsSharedGroup(result);
+    }
+
+    public void DeleteEvent(string friendPlayfabID, FriendEventEntry.EVENT_TYPE eventType)
+    {
+        UpdateSharedGroupDataRequest request = new UpdateSharedGroupDataRequest();
+        request.SharedGroupId = PlayfabID + "_FriendsShared";
+        request.Permission = UserDataPermission.Public;
+        request.Data = new Dictionary<string, string>();
+        // A null value deletes the key.
+        request.Data.Add(friendPlayfabID + ";" + (int)eventType + ";", null);
+        SavingScreen.SetActive(true);
+        PlayFabClientAPI.UpdateSharedGroupData(request, DeleteEventCallback, OnPlayFabError);
+    }
+
+    void DeleteEventCallback(UpdateSharedGroupDataResult result)
+    {
+        SavingScreen.SetActive(false);
+    }
+
+    /// <summary>
+    /// Records how many buddy coins from this friend the player has claimed in all (BUDDY_COINS_CLAIMED).
+    /// </summary>
+    public void ClaimBuddyCoins(string friendPlayfabID, int claimedTotal)
+    {
+        UpdateSharedGroupDataRequest request = new UpdateSharedGroupDataRequest();
+        request.SharedGroupId = PlayfabID + "_FriendsShared";
+        request.Permission = UserDataPermission.Public;
+        request.Data = new Dictionary<string, string>();
+        request.Data.Add(friendPlayfabID + ";" + (int)FriendEventEntry.EVENT_TYPE.BUDDY_COINS_CLAIMED + ";",
+            FriendsManager.instance.BuddyCoinsPlayerName[friendPlayfabID] + ";" + claimedTotal);
+        SavingScreen.SetActive(true);
+        PlayFabClientAPI.UpdateSharedGroupData(request, ClaimBuddyCoinsCallback, OnPlayFabError);
+    }
+
+    void ClaimBuddyCoinsCallback(UpdateSharedGroupDataResult result)
+    {
+        SavingScreen.SetActive(false);
+    }
+
+    /// <summary>
+    /// Sends a buddy coin gift: reads how many the friend has received from me in all
+    /// (BUDDY_COINS_RECIEVED in the friend's group), then stores that total plus the gift there.
+    /// </summary>
+    public void GetBuddyCoinsRecieved(string friendPlayfabID, string myPlayfabID)
+    {
+        GetSharedGroupDataRequest request = new GetSharedGroupDataRequest();
+        request.SharedGroupId = friendPlayfabID + "_FriendsShared";
+        request.Keys = new List<string> { myPlayfabID + ";" + (int)FriendEventEntry.EVENT_TYPE.BUDDY_COINS_RECIEVED + ";" };
+        request.GetMembers = false;
+        buddyCoinsFriendID = friendPlayfabID;
+        SavingScreen.SetActive(true);
+        PlayFabClientAPI.GetSharedGroupData(request, GetBuddyCoinsRecievedCallback, OnPlayFabError);
+    }
+
+    void GetBuddyCoinsRecievedCallback(GetSharedGroupDataResult result)
+    {
+        SavingScreen.SetActive(false);
+
+        int received = 0;
+        foreach (KeyValuePair<string, SharedGroupDataRecord> record in result.Data)
+        {
+            PF_List value = new PF_List();
+            value.Items_string = record.Value.Value;
+            if (value.GetItems_List().Count > 1)
+            {
+                received = int.Parse(value.GetItems_List()[1]);
+            }
+        }
+
+        RunCloudScriptRequest request = new RunCloudScriptRequest();
+        request.ActionId = "StoreInfoInFriendSharedGroup";
+        request.ParamsEncoded = "{\"FriendPlayfabID\":\"" + EscapeJsonString(buddyCoinsFriendID) + "_FriendsShared" + "\",\"PlayfabID\":\"" + EscapeJsonString(this.PlayfabID) + ";" + (int)FriendEventEntry.EVENT_TYPE.BUDDY_COINS_RECIEVED + ";" + "\",\"Props\":\"" + EscapeJsonString(PlayerManager.instance.Name) + ";" + (received + FriendsManager.BUDDY_COIN_GIFT_AMOUNT) + "\"}";
+        SavingScreen.SetActive(true);
+        PlayFabClientAPI.RunCloudScript(request, GetBuddyCoinsRecievedStoredCallback, OnPlayFabError);
+    }
+
+    void GetBuddyCoinsRecievedStoredCallback(RunCloudScriptResult result)
+    {
+        SavingScreen.SetActive(false);
+    }
+
+    #endregion
+}
