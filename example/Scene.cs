@@ -27,7 +27,7 @@ public static class Scene
 	{
 		{ "Ranking_Entry", typeof(Ranking_Entry) }, { "ParagonRanking_Entry", typeof(Ranking_Entry) },
 		{ "ChatEntryPrebaf", typeof(Chat_Entry) }, { "ChatStatusEntryPrebaf", typeof(ChatStatus_Entry) },
-		{ "ChatStatusEntryPrebaf_Guild", typeof(ChatStatus_Entry) }, { "FriendEntry_Prefab", typeof(FriendEntry) },
+		{ "ChatStatusEntryPrebaf_Guild", typeof(Chat_Entry) }, { "FriendEntry_Prefab", typeof(FriendEntry) },
 		{ "FriendEventEntry_Prefab", typeof(FriendEventEntry) }, { "CardPrefab", typeof(Card) },
 		{ "Guild_RankingEntry", typeof(Guild_Ranking_Entry) }, { "Volunteer_RankingEntry", typeof(Volunteer_Ranking_Entry) },
 		{ "GuildMember_RankingEntry", typeof(GuildMember_Ranking_Entry) }, { "GuildRank_Entry", typeof(GuildMember_Ranking_Entry) },
@@ -64,7 +64,7 @@ public static class Scene
 		Add<MapManager>();
 		Add<InventoryManager>();
 		Add<TutorialManager>();
-		Add<ArenaManager>(null, a => a.OPONENT_SEARCH_RANGE = 10);
+		Add<ArenaManager>(null, a => { a.OPONENT_SEARCH_RANGE = 10; a.GOLD_WIN_MIN = 100; a.GOLD_WIN_MAX = 300; a.EXP_WIN_MIN = 10; a.EXP_WIN_MAX = 30; RankRewards(a); });
 		Add<DungeonManager>();
 		Add<GuildManager>(null, g => g.CRUSADE_FOOD_PRICE = 10);
 		Add<FriendsManager>();
@@ -74,6 +74,16 @@ public static class Scene
 		Add<ChartboostAdManager>();
 		Add<ShowUnityAd>();
 		Add<Unibill_RemoveAds>(null, u => u.gemsAmounts = new[] { 100, 250, 600, 1300, 3000, 7000 });
+	}
+
+	// The arena's rank rewards, band by band from the top: 10000 gold, 1000 exp and 100 gems divided by the band's
+	// number (the bands from 501 on pay no gems).
+	static void RankRewards(ArenaManager a)
+	{
+		string[] bands = { "1", "2", "3", "4_10", "11_25", "26_50", "51_100", "101_200", "201_500", "501_1000", "1001_5000", "5001_BELLOW" };
+		for (int i = 0; i < bands.Length; i++)
+			foreach (var (what, top) in new[] { ("GOLD", 10000), ("EXP", 1000), ("GEMS", 100) })
+				typeof(ArenaManager).GetField("RANK_REWARD_" + what + "_" + bands[i])?.SetValue(a, top / (i + 1));
 	}
 
 	// Rows whose Inspector values differ: the daily tasks, the spin wheel, the souvenirs, the referral rewards
@@ -86,8 +96,22 @@ public static class Scene
 		Rows(FriendsManager.instance.SouvenirButtons, 5, (SouvenirButton b, int i) => { b.index = i; b.Reward = (SouvenirButton.SOUVENIR_REWARD)i; b.Price_BuddyCoins = 10 * (i + 1); b.RewardAmount = 100; });
 		Rows(FriendsManager.instance.ReferalRewards, 5, (ReferralReward r, int i) => { r.ReferralsNeeded = i + 1; r.Reward_Gems = 50 * (i + 1); });
 		Rows(GuildManager.instance.CrusadeLevelButtons, 19, (CrusadeLevelButton b, int i) => b.Level = i + 1);
+		// One crusade reward text per level, the guild's prices, and the guild inputs that save on end edit.
+		var guild = GuildManager.instance;
+		Rows(guild.CrusadeReward_Desc_List, 19, (Text t, int i) => { });
+		guild.CreateGuildPrice = 1000; guild.GuildChatMessagePrice = 100;
+		guild.NewGuildMessage_Input.onEndEdit.AddListener(text => guild.GuildMessageTypingEnded());
+		guild.NewChatMessage_Input.onEndEdit.AddListener(text => guild.SaveNewGuildChatMessage());
 		Rows(gui.SignUpButtons, 7, (SignUpButton b, int i) => { b.Button_DayNumber = i + 1; b.Reward = (SignUpButton.SINGUP_REWARD)i; b.RewardAmount = 100 * (i + 1); });
 		gui.PlayerDeckInfoWindow.gameObject.SetActive(false);
+		// The chat and friend lists are open scroll contents, the chat input sends on end edit, and the trade
+		// window hides the main menu.
+		var chat = ChatClientPhotonManager.instance;
+		foreach (var list in new[] { chat.ChatBox, chat.GuildBox, chat.StatusBox, FriendsManager.instance.FriendList_GO, FriendsManager.instance.FriendEventsList_GO }) list.SetActive(true);
+		chat.Message_Input.onEndEdit.AddListener(text => chat.MessageEntered());
+		var status = chat.ChatStatusEntryPrebaf.GetComponent<ChatStatus_Entry>();
+		status.Online_Chatting_Color = Color.green; status.Online_Playing_Color = Color.yellow; status.Offline_Color = Color.gray;
+		TradeManager.instance.MainMenuCanvas_GO = PlayfabManager.instance.MainMenuScreen;
 	}
 
 	static void Rows<T>(List<T> rows, int count, Action<T, int> set) where T : Component
@@ -102,8 +126,10 @@ public static class Scene
 
 	static void BuildAdmin(string[] args)
 	{
-		Add<Admin>(null, a => { a.Login_Desktop = args.Length > 0 ? args[0] : ""; a.Password_Desktop = args.Length > 1 ? args[1] : ""; a.ARENA_VALOR_RETURN_COUNT = 100; a.GEMS_RETURN_COUNT = 100; });
+		var admin = Add<Admin>(null, a => { a.Login_Desktop = args.Length > 0 ? args[0] : ""; a.Password_Desktop = args.Length > 1 ? args[1] : ""; a.ARENA_VALOR_RETURN_COUNT = 100; a.GEMS_RETURN_COUNT = 100; });
 		Add<CardManager>();
+		// The deck view's card slots (a hidden list, which Fill skips).
+		for (int i = 0; i < 10; i++) admin.OponentCards_UI.Add((Card)Child(admin.transform, "OponentCards_UI" + i, typeof(Card)));
 	}
 
 	static Component Child(Transform parent, string name, Type type)

@@ -780,6 +780,7 @@ public class Admin : MonoBehaviour {
 		PlayFab.ClientModels.GetSharedGroupDataRequest request = new PlayFab.ClientModels.GetSharedGroupDataRequest();
 		request.SharedGroupId = Guild_Input.text;
 		request.GetMembers = true;
+		GuildmasterID_guildyCoZrovnaMazu = Guild_Input.text.Replace("_guild", "");
 		PlayFabClientAPI.GetSharedGroupData(request,
 			//result callback
 			GetGuildMembersHonorRecordsCallback,
@@ -880,8 +881,8 @@ public class Admin : MonoBehaviour {
 	{
 		PlayFab.ClientModels.RunCloudScriptRequest request = new PlayFab.ClientModels.RunCloudScriptRequest();
 		request.ActionId = "RemoveGuildHonorRecords";
-		request.ParamsEncoded = "{\"GuildGroupID\":\"" + guildmasterID +"_guild"+ "\",\"Player0\":\"" + honorRecords[0] + "\"";
-		for (int i = 1; i < honorRecords.Count; i++) {
+		request.ParamsEncoded = "{\"GuildGroupID\":\"" + guildmasterID +"_guild"+ "\"";
+		for (int i = 0; i < honorRecords.Count; i++) {
 			request.ParamsEncoded =request.ParamsEncoded + ",\"Player"+i+"\":\"" + honorRecords[i] + "\"";
 		}
 		request.ParamsEncoded = request.ParamsEncoded + "}";

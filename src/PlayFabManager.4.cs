@@ -289,6 +289,9 @@ public partial class PlayfabManager: MonoBehaviour, IPlayFabLoginParticipantTitl
 						PlayerManager.instance.guild_CrusadeLevel = int.Parse (result.Data ["Guild_CrusadeLevel"].Value);
 				}
 				PlayerManager.instance.Guild_CrusadeLevel++;
+				// The guild's board and shared group get the new level, and the new crusade's donations start at 0.
+				SaveGuildCrusadeLevelToLeaderboards ();
+				ResetGuildDonateAmounts ();
 		}
     
 		public void CreateGuildSharedGroup ()

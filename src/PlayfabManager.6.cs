@@ -27,9 +27,16 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
         Dictionary<string, UserDataRecord> data = result.Data;
         PlayerManager pm = PlayerManager.instance;
 
+        // A new player has the default deck that the game gives anyone without a saved one, and every
+        // gem pack's one-time doubling unused ("0" per pack).
         pm.PlayerCards_All_string = Text(data, "PlayerCards_All", string.Empty);
-        pm.PlayerCards_Deck_string = Text(data, "PlayerCards_Deck", string.Empty);
-        pm.OneTimeInapps_string = Text(data, "OneTimeInapps", string.Empty);
+        pm.PlayerCards_Deck_string = Text(data, "PlayerCards_Deck", "5;12;13;19");
+        string inapps = string.Empty;
+        foreach (int gems in FindObjectOfType<Unibill_RemoveAds>().gemsAmounts)
+        {
+            inapps = inapps + "0;";
+        }
+        pm.OneTimeInapps_string = Text(data, "OneTimeInapps", inapps);
         pm.ticketShards = Number(data, "Ticket_Shards", pm.ticketShards);
         pm.friendReferralReached = Number(data, "FriendReferralReached", pm.friendReferralReached);
         pm.level = Number(data, "Player_Level", pm.level);
@@ -147,13 +154,22 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
 
     #region Friend events: shared group "<PlayfabID>_FriendsShared", key "<senderId>;<type>;", value "<name>;[<amount>]"
 
+    // The login asks for the group more than once: it is looked up once, and created only when missing.
+    bool friendEventsSharedDataChecked;
+
     public void CreateFriendEventsSharedData()
     {
-        CreateSharedGroupRequest request = new CreateSharedGroupRequest();
-        request.SharedGroupId = PlayfabID + "_FriendsShared";
-        SavingScreen.SetActive(true);
-        // After the first login the group exists and the server refuses it again.
-        PlayFabClientAPI.CreateSharedGroup(request, CreateFriendEventsSharedDataCallback, OnPlayFabErrorSoft);
+        if (friendEventsSharedDataChecked) return;
+        friendEventsSharedDataChecked = true;
+        GetSharedGroupDataRequest check = new GetSharedGroupDataRequest();
+        check.SharedGroupId = PlayfabID + "_FriendsShared";
+        PlayFabClientAPI.GetSharedGroupData(check, exists => { }, missing =>
+        {
+            CreateSharedGroupRequest request = new CreateSharedGroupRequest();
+            request.SharedGroupId = check.SharedGroupId;
+            SavingScreen.SetActive(true);
+            PlayFabClientAPI.CreateSharedGroup(request, CreateFriendEventsSharedDataCallback, OnPlayFabError);
+        });
     }
 
     void CreateFriendEventsSharedDataCallback(CreateSharedGroupResult result)
@@ -167,7 +183,12 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
         request.SharedGroupId = PlayfabID + "_FriendsShared";
         request.GetMembers = false;
         SavingScreen.SetActive(true);
-        PlayFabClientAPI.GetSharedGroupData(request, GetFriendsEventsSharedDataCallback, OnPlayFabErrorSoft);
+        PlayFabClientAPI.GetSharedGroupData(request, GetFriendsEventsSharedDataCallback, error =>
+        {
+            // A new player's group is made after this first look (CreateFriendEventsSharedData): no events yet.
+            SavingScreen.SetActive(false);
+            if (error.Error != PlayFabErrorCode.InvalidSharedGroupId) OnPlayFabErrorSoft(error);
+        });
     }
 
     void GetFriendsEventsSharedDataCallback(GetSharedGroupDataResult result)

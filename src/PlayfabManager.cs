@@ -218,6 +218,8 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
                     DungeonManager.instance.LoadupMinionsListsFromStrings();
                     DungeonManager.instance.SetupEnterDungeonButtonOnMainMenu();
                     GUIManager.instance.SetupSpinButton();
+                    // The daily task rows take the loaded flags and progress (not only on a new day).
+                    GUIManager.instance.UpdateDailyTasksProgress();
                     GUIManager.instance.RefreshEvolveButton();
                     GUIManager.instance.RefreshGemBonusText();
 

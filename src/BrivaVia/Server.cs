@@ -47,6 +47,11 @@ namespace BrivaVia.Lantelin.Social
 			public static void SetCurrentNewGameAsResolved()
 			{
 				url = null;
+				// The player's data keeps the resolved version (saving it comes back here, then equal).
+				if (version > PlayerManager.instance.Lantelin_NewGame_Version)
+				{
+					PlayerManager.instance.Lantelin_NewGame_Version = version;
+				}
 			}
 		}
 	}

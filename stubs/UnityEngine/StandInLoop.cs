@@ -260,6 +260,8 @@ namespace UnityEngine
 		// A new, empty world (tests).
 		public static void Reset()
 		{
+			// The old world's objects are gone, as after a scene load, so cached singletons are found anew.
+			foreach (var g in AllObjects()) { foreach (var c in g.components) c.destroyed = true; g.destroyed = true; }
 			roots.Clear(); routines.Clear(); invokes.Clear(); doomed.Clear(); keys.Clear();
 			RunPosted();
 			lock (posted) posted.Clear();
