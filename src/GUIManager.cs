@@ -73,21 +73,21 @@ public class GUIManager : MonoBehaviour
 	string spinPrizeIDs_string = string.Empty;
 	public string SpinPrizeIDs_string
 	{
-		get { return ToText(SpinPrizeIDs); }
+		get { return PF_List.ToText(SpinPrizeIDs); }
 		set { spinPrizeIDs_string = value; }
 	}
 
 	string bazarPrizeIDs_string = string.Empty;
 	public string BazarPrizeIDs_string
 	{
-		get { return ToText(BazarPrizeIDs); }
+		get { return PF_List.ToText(BazarPrizeIDs); }
 		set { bazarPrizeIDs_string = value; }
 	}
 
 	string bazarPrize_IsSouldOut_string = string.Empty;
 	public string BazarPrize_IsSouldOut_string
 	{
-		get { return ToText(BazarPrize_IsSouldOut); }
+		get { return PF_List.ToText(BazarPrize_IsSouldOut); }
 		set { bazarPrize_IsSouldOut_string = value; }
 	}
 
@@ -294,7 +294,7 @@ public class GUIManager : MonoBehaviour
 
 	public void LoadupSpinIDsListFromString()
 	{
-		FromText(spinPrizeIDs_string, SpinPrizeIDs);
+		PF_List.FromText(spinPrizeIDs_string, SpinPrizeIDs);
 	}
 
 	// A new day lays the prizes on the wheel in a new order.
@@ -306,7 +306,7 @@ public class GUIManager : MonoBehaviour
 			SpinPrizeIDs.Add(award.Reward_ID);
 		}
 		KickStarterUtils.Shuffle(new System.Random(), SpinPrizeIDs);
-		spinPrizeIDs_string = ToText(SpinPrizeIDs);
+		spinPrizeIDs_string = PF_List.ToText(SpinPrizeIDs);
 		PlayfabManager.instance.SaveSpinPrizes();
 	}
 
@@ -326,8 +326,8 @@ public class GUIManager : MonoBehaviour
 	#region BAZAAR
 	public void LoadPrizeIDsFieldsFromStrings()
 	{
-		FromText(bazarPrizeIDs_string, BazarPrizeIDs);
-		FromText(bazarPrize_IsSouldOut_string, BazarPrize_IsSouldOut);
+		PF_List.FromText(bazarPrizeIDs_string, BazarPrizeIDs);
+		PF_List.FromText(bazarPrize_IsSouldOut_string, BazarPrize_IsSouldOut);
 		RefreshBazaarButtons();
 	}
 
@@ -341,8 +341,8 @@ public class GUIManager : MonoBehaviour
 			BazarPrizeIDs.Add((int)CardManager.instance.AwardRandomCard(BazarPrize_Pool, false, false));
 			BazarPrize_IsSouldOut.Add(0);
 		}
-		bazarPrizeIDs_string = ToText(BazarPrizeIDs);
-		bazarPrize_IsSouldOut_string = ToText(BazarPrize_IsSouldOut);
+		bazarPrizeIDs_string = PF_List.ToText(BazarPrizeIDs);
+		bazarPrize_IsSouldOut_string = PF_List.ToText(BazarPrize_IsSouldOut);
 		RefreshBazaarButtons();
 	}
 
@@ -359,24 +359,4 @@ public class GUIManager : MonoBehaviour
 		}
 	}
 	#endregion
-
-	static string ToText(List<int> values)
-	{
-		string text = string.Empty;
-		foreach (int value in values)
-			text = text + value.ToString() + ";";
-		return text;
-	}
-
-	// Empty and non-numeric pieces are skipped.
-	static void FromText(string text, List<int> values)
-	{
-		values.Clear();
-		foreach (string piece in text.Split(';'))
-		{
-			int value;
-			if (piece != string.Empty && int.TryParse(piece, out value))
-				values.Add(value);
-		}
-	}
 }

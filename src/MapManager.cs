@@ -19,14 +19,14 @@ public class MapManager : MonoBehaviour
 	/// </summary>
 	public string DiffReached_string
 	{
-		get { return ToText(DiffReached); }
+		get { return PF_List.ToText(DiffReached); }
 		set { diffReached_string = value; }
 	}
 
 	string chestsOpened_string = string.Empty;
 	public string ChestsOpene_string
 	{
-		get { return ToText(ChestsOpened); }
+		get { return PF_List.ToText(ChestsOpened); }
 		set { chestsOpened_string = value; }
 	}
 
@@ -46,31 +46,11 @@ public class MapManager : MonoBehaviour
 
 	public void LoadupDiffReachedFromString()
 	{
-		FromText(diffReached_string, DiffReached);
+		PF_List.FromText(diffReached_string, DiffReached);
 	}
 
 	public void LoadupChestsOpenedReachedFromString()
 	{
-		FromText(chestsOpened_string, ChestsOpened);
-	}
-
-	static string ToText(List<int> values)
-	{
-		string text = string.Empty;
-		foreach (int value in values)
-			text = text + value.ToString() + ";";
-		return text;
-	}
-
-	// Empty and non-numeric pieces are skipped.
-	static void FromText(string text, List<int> values)
-	{
-		values.Clear();
-		foreach (string piece in text.Split(';'))
-		{
-			int value;
-			if (piece != string.Empty && int.TryParse(piece, out value))
-				values.Add(value);
-		}
+		PF_List.FromText(chestsOpened_string, ChestsOpened);
 	}
 }

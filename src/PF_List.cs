@@ -34,4 +34,28 @@ public class PF_List
     {
         return items;
     }
+
+    // Ints kept the same way, e.g. [12, 7] gives "12;7;". Empty and non-numeric pieces are skipped when read.
+    public static string ToText(List<int> values)
+    {
+        string text = string.Empty;
+        foreach (int value in values)
+        {
+            text = text + value.ToString() + ";";
+        }
+        return text;
+    }
+
+    public static void FromText(string text, List<int> values)
+    {
+        values.Clear();
+        foreach (string piece in (text ?? string.Empty).Split(';'))
+        {
+            int value;
+            if (piece != string.Empty && int.TryParse(piece, out value))
+            {
+                values.Add(value);
+            }
+        }
+    }
 }

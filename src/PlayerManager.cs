@@ -273,55 +273,33 @@ public class PlayerManager : MonoBehaviour
     string playerCards_All_string = string.Empty;
     public string PlayerCards_All_string
     {
-        get { return ToListString(PlayerCards_All); }
+        get { return PF_List.ToText(PlayerCards_All); }
         set { playerCards_All_string = value; }
     }
 
     string playerCards_Deck_string = string.Empty;
     public string PlayerCards_Deck_string
     {
-        get { return ToListString(PlayerCards_Deck); }
+        get { return PF_List.ToText(PlayerCards_Deck); }
         set { playerCards_Deck_string = value; }
     }
 
     string oneTimeInapps_string = string.Empty;
     public string OneTimeInapps_string
     {
-        get { return ToListString(OneTimeInapps); }
+        get { return PF_List.ToText(OneTimeInapps); }
         set { oneTimeInapps_string = value; }
     }
 
     public void LoadupCardsListsFromStrings()
     {
-        FromListString(playerCards_All_string, PlayerCards_All);
-        FromListString(playerCards_Deck_string, PlayerCards_Deck);
+        PF_List.FromText(playerCards_All_string, PlayerCards_All);
+        PF_List.FromText(playerCards_Deck_string, PlayerCards_Deck);
     }
 
     public void LoadupOneTimeInappsFromStrings()
     {
-        FromListString(oneTimeInapps_string, OneTimeInapps);
-    }
-
-    static string ToListString(List<int> list)
-    {
-        string temp = string.Empty;
-        foreach (int item in list)
-        {
-            temp = temp + item.ToString() + ";";
-        }
-        return temp;
-    }
-
-    static void FromListString(string text, List<int> list)
-    {
-        list.Clear();
-        foreach (string token in (text ?? string.Empty).Split(';'))
-        {
-            if (token != string.Empty)
-            {
-                list.Add(int.Parse(token));
-            }
-        }
+        PF_List.FromText(oneTimeInapps_string, OneTimeInapps);
     }
 
     #endregion

@@ -199,19 +199,8 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
 
     public void DeleteEvent(string friendPlayfabID, FriendEventEntry.EVENT_TYPE eventType)
     {
-        UpdateSharedGroupDataRequest request = new UpdateSharedGroupDataRequest();
-        request.SharedGroupId = PlayfabID + "_FriendsShared";
-        request.Permission = UserDataPermission.Public;
-        request.Data = new Dictionary<string, string>();
         // A null value deletes the key.
-        request.Data.Add(friendPlayfabID + ";" + (int)eventType + ";", null);
-        SavingScreen.SetActive(true);
-        PlayFabClientAPI.UpdateSharedGroupData(request, DeleteEventCallback, OnPlayFabError);
-    }
-
-    void DeleteEventCallback(UpdateSharedGroupDataResult result)
-    {
-        SavingScreen.SetActive(false);
+        SaveFriendEvent(friendPlayfabID + ";" + (int)eventType + ";", null);
     }
 
     /// <summary>
@@ -219,17 +208,23 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
     /// </summary>
     public void ClaimBuddyCoins(string friendPlayfabID, int claimedTotal)
     {
+        SaveFriendEvent(friendPlayfabID + ";" + (int)FriendEventEntry.EVENT_TYPE.BUDDY_COINS_CLAIMED + ";",
+            FriendsManager.instance.BuddyCoinsPlayerName[friendPlayfabID] + ";" + claimedTotal);
+    }
+
+    // One event record in the player's own friend-events group.
+    void SaveFriendEvent(string key, string value)
+    {
         UpdateSharedGroupDataRequest request = new UpdateSharedGroupDataRequest();
         request.SharedGroupId = PlayfabID + "_FriendsShared";
         request.Permission = UserDataPermission.Public;
         request.Data = new Dictionary<string, string>();
-        request.Data.Add(friendPlayfabID + ";" + (int)FriendEventEntry.EVENT_TYPE.BUDDY_COINS_CLAIMED + ";",
-            FriendsManager.instance.BuddyCoinsPlayerName[friendPlayfabID] + ";" + claimedTotal);
+        request.Data.Add(key, value);
         SavingScreen.SetActive(true);
-        PlayFabClientAPI.UpdateSharedGroupData(request, ClaimBuddyCoinsCallback, OnPlayFabError);
+        PlayFabClientAPI.UpdateSharedGroupData(request, SaveFriendEventCallback, OnPlayFabError);
     }
 
-    void ClaimBuddyCoinsCallback(UpdateSharedGroupDataResult result)
+    void SaveFriendEventCallback(UpdateSharedGroupDataResult result)
     {
         SavingScreen.SetActive(false);
     }
