@@ -351,14 +351,40 @@ namespace UnityEngine
 					args = m.GetParameters().Length == 0 ? new object[0] : new[] { Convert(value, m.GetParameters()[0].ParameterType) };
 				}
 				found = true;
-				try
-				{
-					object r = m.Invoke(c, args);
-					if (r is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
-				}
-				catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+				Invoke(c, m, args);
 			}
 			return found;
+		}
+
+		// What a button wired in the Inspector reaches: a public method, the words of the text filling its
+		// parameters one each; a method with one parameter (a string one first) takes the whole text.
+		internal static bool Click(GameObject go, string name, string text)
+		{
+			string[] words = text == null ? new string[0] : text.Split(' ');
+			bool found = false;
+			foreach (var c in go.components.ToList())
+			{
+				if (c.destroyed) continue;
+				var methods = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).Where(x => x.Name == name).ToList();
+				var m = methods.FirstOrDefault(x => text != null && x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType == typeof(string))
+					?? methods.FirstOrDefault(x => x.GetParameters().Length == words.Length)
+					?? methods.FirstOrDefault(x => x.GetParameters().Length == 1);
+				if (m == null) continue;
+				var ps = m.GetParameters();
+				found = true;
+				Invoke(c, m, ps.Length == 1 ? new[] { Convert(text, ps[0].ParameterType) } : ps.Select((p, i) => Convert(words[i], p.ParameterType)).ToArray());
+			}
+			return found;
+		}
+
+		static void Invoke(Component c, MethodInfo m, object[] args)
+		{
+			try
+			{
+				object r = m.Invoke(c, args);
+				if (r is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
+			}
+			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		}
 
 		internal static object Convert(object value, Type type)

@@ -316,7 +316,7 @@ namespace UnityEngine
 					string[] a = rest.Split(new[] { ' ' }, 3);
 					var go = a.Length > 1 ? FindByPath(a[0]) : null;
 					if (go == null) Console.WriteLine("[console] no object " + a[0]);
-					else if (!Messages.Send(go, a[1], a.Length > 2 ? a[2] : null)) Console.WriteLine("[console] no method " + a[1] + " on " + a[0]);
+					else if (!Messages.Click(go, a[1], a.Length > 2 ? a[2] : null)) Console.WriteLine("[console] no method " + a[1] + " on " + a[0]);
 					Settle();
 					break;
 				}
@@ -341,7 +341,7 @@ namespace UnityEngine
 					Quit();
 					break;
 				default:
-					Console.WriteLine("[console] commands: keys TEXT | click PATH METHOD [ARG] | type PATH TEXT | show [PATH] | wait N | quit");
+					Console.WriteLine("[console] commands: keys TEXT | click PATH METHOD [ARG ...] | type PATH TEXT | show [PATH] | wait N | quit");
 					break;
 			}
 		}

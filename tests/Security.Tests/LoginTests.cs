@@ -134,9 +134,8 @@ public class LoginTests : SceneTest
 	[Fact]
 	public void ReceiptRefusedGivesNoCardLordStatus()
 	{
-		Find<PlayfabManager>().ValidateGooglePlayPurchase("{}", "signature");
-		Find<PlayfabManager>().ValidateiOSPurchase("receipt", 199, "USD");
-		Assert.Contains("InvalidReceipt", Run("wait 1"));
+		Assert.Contains("InvalidReceipt", Run("click PlayfabManager ValidateGooglePlayPurchase {} signature", "wait 1"));
+		Assert.Contains("InvalidReceipt", Run("click PlayfabManager ValidateiOSPurchase receipt 199 USD", "wait 1"));
 		Assert.False(Find<PlayerManager>().IsCardLordStatusActive);
 		Assert.Contains("CardLordStatus_Text: Not Active", Run("show GUIManager"));
 	}
@@ -225,27 +224,21 @@ public class LoginTests : SceneTest
 	// ---- The new-day rules: arena attempts by crusade reached, meat topped up to the day's target ----
 
 	[Theory]
-	[InlineData(3, false, 5, 100)]
-	[InlineData(4, false, 6, 100)]
-	[InlineData(16, true, 7, 120)]
-	[InlineData(17, false, 7, 120)]
-	public void NewDaySetsAttemptsAndTopsUpMeat(int crusade, bool cardLord, int attempts, int meat)
+	[InlineData(3, false, 40, 5, 100)]
+	[InlineData(4, false, 40, 6, 100)]
+	[InlineData(16, true, 40, 7, 120)]
+	[InlineData(17, false, 40, 7, 120)]
+	[InlineData(3, false, 150, 5, 150)]
+	public void NewDaySetsAttemptsAndTopsUpMeat(int crusade, bool cardLord, int meatBefore, int attempts, int meat)
 	{
 		var pm = Find<PlayerManager>();
-		Run("click PlayerManager SubMeat 60", "wait 1");
-		pm.crusadeReached = crusade;
-		pm.IsCardLordStatusActive = cardLord;
-		Run("click PlayfabManager StartNewDay", "wait 1");
+		Run("click PlayerManager " + (meatBefore < pm.Meat ? "SubMeat " + (pm.Meat - meatBefore) : "AddMeat " + (meatBefore - pm.Meat)), "wait 1");
+		pm.CrusadeReached = crusade;
+		if (cardLord) pm.LastGemsPurchaseDate = BrivaVia.Lantelin.ServerTime.GetSoftServerTime().AddDays(3).Ticks;
+		SaveData("GameDay_Last", "2000-01-01");
+		Restart();
 		Assert.Equal(attempts, Find<ArenaManager>().Attempts_Left);
-		Assert.Equal(meat, pm.Meat);
-	}
-
-	[Fact]
-	public void NewDayNeverReducesMeat()
-	{
-		Find<PlayerManager>().AddMeat(50);
-		Run("wait 1", "click PlayfabManager StartNewDay", "wait 1");
-		Assert.Equal(150, Find<PlayerManager>().Meat);
+		Assert.Equal(meat, Find<PlayerManager>().Meat);
 	}
 
 	// ---- The load of saved keys ----

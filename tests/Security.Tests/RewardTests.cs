@@ -19,8 +19,7 @@ public class RewardTests : SceneTest
 	[Fact]
 	public void ShardSummonRefusedWithTooFewShardsThenGivesTheCard()
 	{
-		Find<ShardManager>().ShowShardInfo(true, CardManager.ALL_CARDS.BERSERKER_LVL_0);
-		Assert.Contains("ShardInfo_Shard/Rarity_Text: RARE", Run("show ShardManager"));
+		Assert.Contains("ShardInfo_Shard/Rarity_Text: RARE", Run("click ShardManager ShowShardInfo true BERSERKER_LVL_0", "show ShardManager"));
 		Give(p => { p.AddDust(100); p.AddRareShards(19); });
 		int cards = Pm.PlayerCards_All.Count;
 		Assert.DoesNotContain("EvolutionCanceled", Run("click ShardManager SummonClicked", "wait 1"));
@@ -33,6 +32,8 @@ public class RewardTests : SceneTest
 		Assert.Equal(new[] { 50, 0 }, new[] { Pm.Dust, Pm.ShardRare });
 		Assert.Equal((int)CardManager.ALL_CARDS.BERSERKER_LVL_0, Pm.PlayerCards_All.Last());
 		Assert.False(Find<ShardManager>().ShardInfo_GO.activeSelf);
+		Start("player-1");
+		Assert.Equal((int)CardManager.ALL_CARDS.BERSERKER_LVL_0, Pm.PlayerCards_All.Last());
 	}
 
 	[Fact]
@@ -115,10 +116,18 @@ public class RewardTests : SceneTest
 	}
 
 	[Fact]
-	public void ReviveAdRevives()
+	public void ReviveAdWinsTheLostBattle()
 	{
-		Assert.Contains("Last stand: revived", Run("click ShowUnityAd ShowAd"));
+		// A Skeleton (8 HP, 3 ATK) against a stronger one (12 HP, 5 ATK) falls in 2 rounds and needs 4; revived, in 4.
+		Pm.PlayerCards_Deck = new System.Collections.Generic.List<int> { 0 };
+		Pm.EnemyCards_Deck = new System.Collections.Generic.List<int> { 2 };
+		Find<ArenaManager>().ArenaTry = true;
+		Find<ArenaManager>().Gold_Win_Amount = 100;
+		Run("click ShowUnityAd ShowAd");
 		Assert.False(GUIManager.instance.AdLaunched);
+		GameManager.instance.StartNewBattle();
+		Assert.Contains("Battle won", Run("wait 1"));
+		Assert.Equal(1100, Pm.Gold);
 	}
 
 	[Fact]
