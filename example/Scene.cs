@@ -56,7 +56,7 @@ public static class Scene
 		Add<ReferencedFrom>();
 		Add<LantelinLauncher>();
 
-		Add<PlayfabManager>(null, p => { p.GooglePlayURL = "https://play.example.com/store/apps/security"; p.iOSURL = "https://apps.example.com/security"; p.VERSION = 1f; p.GOODIES_RECHARGE_TIME = 3600; });
+		Add<PlayfabManager>(null, p => { p.GooglePlayURL = "https://play.example.com/store/apps/security"; p.iOSURL = "https://apps.example.com/security"; });
 		Add<PlayerManager>();
 		Add<GUIManager>();
 		Add<CardManager>();

@@ -23,18 +23,10 @@ public class PlayerDeckInfoWindow : MonoBehaviour
 
 	string player_Deck_string = string.Empty;
 	/// <summary>
-	/// The getter builds the text from PlayerDeck, e.g. [12, 7] gives "12;7;". The setter only
-	/// stores the text for LoadupPlayerDeckFromStrings to parse.
+	/// Only stores the text, e.g. "12;7;", for LoadupPlayerDeckFromStrings to parse.
 	/// </summary>
 	public string Player_Deck_string
 	{
-		get
-		{
-			string temp = string.Empty;
-			foreach (int card in PlayerDeck)
-				temp = temp + card.ToString() + ";";
-			return temp;
-		}
 		set { player_Deck_string = value; }
 	}
 
@@ -60,13 +52,7 @@ public class PlayerDeckInfoWindow : MonoBehaviour
 
 	public void LoadupPlayerDeckFromStrings()
 	{
-		PlayerDeck.Clear();
-		foreach (string card in player_Deck_string.Split(';'))
-		{
-			int cardId;
-			if (card != string.Empty && int.TryParse(card, out cardId))
-				PlayerDeck.Add(cardId);
-		}
+		PF_List.FromText(player_Deck_string, PlayerDeck);
 
 		Level_Text.text = Level.ToString();
 		ParagonLevel_Text.text = ParagonLevel.ToString();

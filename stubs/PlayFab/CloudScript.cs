@@ -18,22 +18,21 @@ namespace PlayFab.Internal
 		internal static GetCloudScriptUrlResult GetCloudScriptUrl(GetCloudScriptUrlRequest r)
 		{
 			Me();
-			return new GetCloudScriptUrlResult { Url = "standin://" + Title.TitleId + "/cloudscript/" + (r.Version ?? 1) + (r.Testing == true ? "/testing" : "") };
+			return new GetCloudScriptUrlResult();
 		}
 
 		internal static RunCloudScriptResult RunCloudScript(RunCloudScriptRequest r)
 		{
-			Account me = Me();
+			Me();
 			Dictionary<string, string> p = Params(r.ParamsEncoded);
-			string by = me.PlayFabId;
 			switch (r.ActionId)
 			{
 				// Guild connections: member id -> guildmaster id.
 				case "AddPlayerToGuildConnection":
-					SetGroupData(ScriptGroup(GuildConnections), Arg(p, "PlayerIdToAdd"), Arg(p, "PlayerIdGuildmaster"), by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(GuildConnections), Arg(p, "PlayerIdToAdd"), Arg(p, "PlayerIdGuildmaster"), UserDataPermission.Public);
 					break;
 				case "RemovePlayerFromGuildConnection":
-					SetGroupData(ScriptGroup(GuildConnections), Arg(p, "playerIDToRemove"), null, by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(GuildConnections), Arg(p, "playerIDToRemove"), null, UserDataPermission.Public);
 					break;
 
 				// Statistics of another player.
@@ -53,37 +52,37 @@ namespace PlayFab.Internal
 					State.SharedGroups.Remove(Arg(p, "GroupID"));
 					break;
 				case "SaveCrusadeLevel":
-					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "Guild_Crusade", Arg(p, "GuildCrusade"), by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "Guild_Crusade", Arg(p, "GuildCrusade"), UserDataPermission.Public);
 					break;
 				case "SaveGuildName":
-					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "Guild_Name", Arg(p, "GuildName"), by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "Guild_Name", Arg(p, "GuildName"), UserDataPermission.Public);
 					break;
 				case "SaveOfferedLeadership":
-					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "LeadershipOffered", Arg(p, "IsOffered"), by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "LeadershipOffered", Arg(p, "IsOffered"), UserDataPermission.Public);
 					break;
 				case "SaveGuildMessage":
-					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "Guild_Message", Arg(p, "MessageText"), by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), "Guild_Message", Arg(p, "MessageText"), UserDataPermission.Public);
 					break;
 				case "SavePlayerGuildDonate":
-					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), Arg(p, "DonateName"), Arg(p, "DonateAmount"), by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), Arg(p, "DonateName"), Arg(p, "DonateAmount"), UserDataPermission.Public);
 					break;
 				case "RemoveKeyFromSharedGroup":
-					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), Arg(p, "Key"), null, by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(Arg(p, "GuildGroupID")), Arg(p, "Key"), null, UserDataPermission.Public);
 					break;
 				case "RemovePlayerRecordsFromGuildSharedGroup":
 				{
 					SharedGroup g = ScriptGroup(Arg(p, "GuildGroupID"));
 					foreach (string key in new[] { "PlayerName", "CrusadeReached", "Donate", "Honor" })
-						SetGroupData(g, Arg(p, key), null, by, UserDataPermission.Public);
+						SetGroupData(g, Arg(p, key), null, UserDataPermission.Public);
 					break;
 				}
 				// The record keys come as parameters; a new member has donated nothing yet.
 				case "AddPlayerRecordsToGuild":
 				{
 					SharedGroup g = ScriptGroup(Arg(p, "GuildGroupID"));
-					SetGroupData(g, Arg(p, "PlayerName"), Arg(p, "PlayerNameOnly"), by, UserDataPermission.Public);
-					SetGroupData(g, Arg(p, "CrusadeReached"), Arg(p, "CrusadeReachedOnly"), by, UserDataPermission.Public);
-					SetGroupData(g, Arg(p, "Donate"), "0", by, UserDataPermission.Public);
+					SetGroupData(g, Arg(p, "PlayerName"), Arg(p, "PlayerNameOnly"), UserDataPermission.Public);
+					SetGroupData(g, Arg(p, "CrusadeReached"), Arg(p, "CrusadeReachedOnly"), UserDataPermission.Public);
+					SetGroupData(g, Arg(p, "Donate"), "0", UserDataPermission.Public);
 					break;
 				}
 				// Player0..PlayerN name the honor records to remove.
@@ -91,7 +90,7 @@ namespace PlayFab.Internal
 				{
 					SharedGroup g = ScriptGroup(Arg(p, "GuildGroupID"));
 					foreach (KeyValuePair<string, string> kv in p)
-						if (kv.Key.StartsWith("Player")) SetGroupData(g, kv.Value, null, by, UserDataPermission.Public);
+						if (kv.Key.StartsWith("Player")) SetGroupData(g, kv.Value, null, UserDataPermission.Public);
 					break;
 				}
 				case "AddGuildMemberToGuild":
@@ -119,7 +118,7 @@ namespace PlayFab.Internal
 				// Friend events: key "<sender>;<type>;" = "<name>;..." in the friend's group, which the friend's
 				// game made (a player on an older version has none).
 				case "StoreInfoInFriendSharedGroup":
-					SetGroupData(ScriptGroup(Arg(p, "FriendPlayfabID")), Arg(p, "PlayfabID"), Arg(p, "Props"), by, UserDataPermission.Public);
+					SetGroupData(ScriptGroup(Arg(p, "FriendPlayfabID")), Arg(p, "PlayfabID"), Arg(p, "Props"), UserDataPermission.Public);
 					break;
 
 				case "SendPushNotification":
@@ -130,7 +129,7 @@ namespace PlayFab.Internal
 					throw ScriptFail("no handler for ActionId " + r.ActionId);
 			}
 			Save();
-			return new RunCloudScriptResult { ActionId = r.ActionId };
+			return new RunCloudScriptResult();
 		}
 
 		static StandInError ScriptFail(string message)

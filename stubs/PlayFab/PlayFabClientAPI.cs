@@ -260,17 +260,17 @@ namespace PlayFab.ClientModels
 	public class LoginWithCustomIDRequest { public string TitleId; public string CustomId; public bool? CreateAccount; }
 	public class LoginWithAndroidDeviceIDRequest { public string TitleId; public string AndroidDeviceId; public bool? CreateAccount; }
 	public class LoginWithEmailAddressRequest { public string TitleId; public string Email; public string Password; }
-	public class LoginResult { public string PlayFabId; public string SessionTicket; public bool NewlyCreated; public DateTime? LastLoginTime; }
+	public class LoginResult { public string PlayFabId; }
 	public class RegisterPlayFabUserRequest { public string TitleId; public string Username; public string Email; public string Password; }
-	public class RegisterPlayFabUserResult { public string PlayFabId; public string SessionTicket; public string Username; }
+	public class RegisterPlayFabUserResult { }
 
 	public class GetAccountInfoRequest { public string PlayFabId; }
 	public class GetAccountInfoResult { public UserAccountInfo AccountInfo; }
-	public class UserAccountInfo { public string PlayFabId; public DateTime Created; public string Username; public UserTitleInfo TitleInfo; public UserFacebookInfo FacebookInfo; }
-	public class UserTitleInfo { public string DisplayName; public DateTime Created; public DateTime? LastLogin; }
+	public class UserAccountInfo { public string PlayFabId; public UserTitleInfo TitleInfo; public UserFacebookInfo FacebookInfo; }
+	public class UserTitleInfo { public string DisplayName; }
 	public class UserFacebookInfo { public string FacebookId; public string FullName; }
 	public class UpdateUserTitleDisplayNameRequest { public string DisplayName; }
-	public class UpdateUserTitleDisplayNameResult { public string DisplayName; }
+	public class UpdateUserTitleDisplayNameResult { }
 	public class GetUserCombinedInfoRequest { public string PlayFabId; public string TitleDisplayName; public bool? GetAccountInfo; public bool? GetUserData; public List<string> UserDataKeys; }
 	public class GetUserCombinedInfoResult { public string PlayFabId; public UserAccountInfo AccountInfo; public Dictionary<string, UserDataRecord> Data; }
 	public class LinkFacebookAccountRequest { public string AccessToken; }
@@ -293,27 +293,27 @@ namespace PlayFab.ClientModels
 	public class GetLeaderboardAroundCurrentUserResult { public List<PlayerLeaderboardEntry> Leaderboard; }
 
 	// Currencies, catalog and inventory
-	public class ItemInstance { public string ItemId; public string ItemInstanceId; public string ItemClass; public string DisplayName; public DateTime? PurchaseDate; public int? RemainingUses; public string Annotation; public string BundleParent; }
+	public class ItemInstance { public string ItemId; public string ItemInstanceId; public int? RemainingUses; public string Annotation; public string BundleParent; }
 	public class GetUserInventoryRequest { }
 	public class GetUserInventoryResult { public List<ItemInstance> Inventory; public Dictionary<string, int> VirtualCurrency; }
 	public class AddUserVirtualCurrencyRequest { public string VirtualCurrency; public int Amount; }
 	public class SubtractUserVirtualCurrencyRequest { public string VirtualCurrency; public int Amount; }
-	public class ModifyUserVirtualCurrencyResult { public string PlayFabId; public string VirtualCurrency; public int BalanceChange; public int Balance; }
+	public class ModifyUserVirtualCurrencyResult { public string VirtualCurrency; public int Balance; }
 	public class UnlockContainerItemRequest { public string ContainerItemId; }
 	public class UnlockContainerItemResult { public string UnlockedItemInstanceId; public List<ItemInstance> GrantedItems; public Dictionary<string, uint> VirtualCurrency; }
 	public class ConsumeItemRequest { public string ItemInstanceId; public int ConsumeCount; }
 	public class ConsumeItemResult { public string ItemInstanceId; public int RemainingUses; }
 
-	public class TradeInfo { public string TradeId; public string OfferingPlayerId; public List<string> OfferedInventoryInstanceIds; public List<string> OfferedCatalogItemIds; public List<string> RequestedCatalogItemIds; public List<string> AllowedPlayerIds; public DateTime? OpenedAt; }
-	public class OpenTradeRequest { public List<string> OfferedInventoryInstanceIds; public List<string> RequestedCatalogItemIds; public List<string> AllowedPlayerIds; }
+	public class TradeInfo { public string TradeId; public string OfferingPlayerId; public List<string> OfferedCatalogItemIds; public List<string> RequestedCatalogItemIds; }
+	public class OpenTradeRequest { public List<string> OfferedInventoryInstanceIds; public List<string> RequestedCatalogItemIds; }
 	public class OpenTradeResponse { public TradeInfo Trade; }
 	public class GetPlayerTradesRequest { }
 	public class GetPlayerTradesResponse { public List<TradeInfo> OpenedTrades; public List<TradeInfo> AcceptedTrades; }
 
 	// Shared groups
-	public class SharedGroupDataRecord { public string Value; public string LastUpdatedBy; public DateTime LastUpdated; public UserDataPermission? Permission; }
+	public class SharedGroupDataRecord { public string Value; public DateTime LastUpdated; public UserDataPermission? Permission; }
 	public class CreateSharedGroupRequest { public string SharedGroupId; }
-	public class CreateSharedGroupResult { public string SharedGroupId; }
+	public class CreateSharedGroupResult { }
 	public class GetSharedGroupDataRequest { public string SharedGroupId; public List<string> Keys; public bool? GetMembers; }
 	public class GetSharedGroupDataResult { public Dictionary<string, SharedGroupDataRecord> Data; public List<string> Members; }
 	public class UpdateSharedGroupDataRequest { public string SharedGroupId; public Dictionary<string, string> Data; public UserDataPermission? Permission; }
@@ -324,7 +324,7 @@ namespace PlayFab.ClientModels
 	public class RemoveSharedGroupMembersResult { }
 
 	// Friends
-	public class FriendInfo { public string FriendPlayFabId; public string Username; public string TitleDisplayName; public UserFacebookInfo FacebookInfo; }
+	public class FriendInfo { public string FriendPlayFabId; public string TitleDisplayName; public UserFacebookInfo FacebookInfo; }
 	public class AddFriendRequest { public string FriendPlayFabId; }
 	public class AddFriendResult { public bool Created; }
 	public class RemoveFriendRequest { public string FriendPlayFabId; }
@@ -335,7 +335,7 @@ namespace PlayFab.ClientModels
 	// Title data and news
 	public class GetTitleDataRequest { public List<string> Keys; }
 	public class GetTitleDataResult { public Dictionary<string, string> Data; }
-	public class TitleNewsItem { public string NewsId; public DateTime Timestamp; public string Title; public string Body; }
+	public class TitleNewsItem { public DateTime Timestamp; public string Title; public string Body; }
 	public class GetTitleNewsRequest { public int? Count; }
 	public class GetTitleNewsResult { public List<TitleNewsItem> News; }
 
@@ -345,11 +345,11 @@ namespace PlayFab.ClientModels
 	public class AndroidDevicePushNotificationRegistrationRequest { public string DeviceToken; public bool? SendPushNotificationConfirmation; public string ConfirmationMessege; }
 	public class AndroidDevicePushNotificationRegistrationResult { }
 	public class ReportPlayerClientRequest { public string ReporteeId; public string Comment; }
-	public class ReportPlayerClientResult { public bool Updated; }
+	public class ReportPlayerClientResult { }
 	public class GetCloudScriptUrlRequest { public int? Version; public bool? Testing; }
-	public class GetCloudScriptUrlResult { public string Url; }
+	public class GetCloudScriptUrlResult { }
 	public class RunCloudScriptRequest { public string ActionId; public string ParamsEncoded; }
-	public class RunCloudScriptResult { public string ActionId; }
+	public class RunCloudScriptResult { }
 	public class ValidateGooglePlayPurchaseRequest { public string ReceiptJson; public string Signature; }
 	public class ValidateGooglePlayPurchaseResult { }
 	public class ValidateIOSReceiptRequest { public string ReceiptData; public string CurrencyCode; public int PurchasePrice; }

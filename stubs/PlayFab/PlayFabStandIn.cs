@@ -134,30 +134,28 @@ namespace PlayFab.Internal
 
 		static Account NewAccount()
 		{
-			Account a = new Account { PlayFabId = NewId(), Created = DateTime.UtcNow };
+			Account a = new Account { PlayFabId = NewId() };
 			State.Accounts[a.PlayFabId] = a;
 			Wallet(a);
 			return a;
 		}
 
-		static LoginResult LoginAs(Account a, bool created)
+		static LoginResult LoginAs(Account a)
 		{
-			DateTime? last = a.LastLogin;
 			current = a.PlayFabId;
-			a.LastLogin = DateTime.UtcNow;
 			Save();
-			return new LoginResult { PlayFabId = a.PlayFabId, SessionTicket = a.PlayFabId + "-" + NewId(), NewlyCreated = created, LastLoginTime = last };
+			return new LoginResult { PlayFabId = a.PlayFabId };
 		}
 
 		static LoginResult LoginWithDevice(string field, string id, Func<Account, string> idOf, Action<Account> link, bool create)
 		{
 			if (string.IsNullOrEmpty(id)) throw Invalid(field, field + " is required");
 			Account a = State.Accounts.Values.FirstOrDefault(x => idOf(x) == id);
-			if (a != null) return LoginAs(a, false);
+			if (a != null) return LoginAs(a);
 			if (!create) throw Fail(PlayFabErrorCode.AccountNotFound, "No player with this " + field);
 			a = NewAccount();
 			link(a);
-			return LoginAs(a, true);
+			return LoginAs(a);
 		}
 
 		internal static LoginResult LoginWithCustomID(LoginWithCustomIDRequest r)
@@ -198,8 +196,8 @@ namespace PlayFab.Internal
 			a.Username = r.Username;
 			a.Email = r.Email;
 			a.PasswordHash = Hash(a.PlayFabId, r.Password);
-			LoginResult login = LoginAs(a, true);
-			return new RegisterPlayFabUserResult { PlayFabId = a.PlayFabId, SessionTicket = login.SessionTicket, Username = a.Username };
+			LoginAs(a);
+			return new RegisterPlayFabUserResult();
 		}
 
 		internal static LoginResult LoginWithEmailAddress(LoginWithEmailAddressRequest r)
@@ -209,16 +207,12 @@ namespace PlayFab.Internal
 			Account a = ByEmail(r.Email);
 			if (a == null) throw Fail(PlayFabErrorCode.AccountNotFound, "No player with this email address");
 			if (a.PasswordHash != Hash(a.PlayFabId, r.Password)) throw Fail(PlayFabErrorCode.InvalidPassword, "Wrong password");
-			return LoginAs(a, false);
+			return LoginAs(a);
 		}
 
 		static UserAccountInfo Info(Account a)
 		{
-			return new UserAccountInfo
-			{
-				PlayFabId = a.PlayFabId, Created = a.Created, Username = a.Username,
-				TitleInfo = new UserTitleInfo { DisplayName = a.DisplayName, Created = a.Created, LastLogin = a.LastLogin }
-			};
+			return new UserAccountInfo { PlayFabId = a.PlayFabId, TitleInfo = new UserTitleInfo { DisplayName = a.DisplayName } };
 		}
 
 		internal static GetAccountInfoResult GetAccountInfo(GetAccountInfoRequest r)
@@ -234,7 +228,7 @@ namespace PlayFab.Internal
 			if (State.Accounts.Values.Any(a => a != me && string.Equals(a.DisplayName, r.DisplayName, StringComparison.OrdinalIgnoreCase))) throw Fail(PlayFabErrorCode.NameNotAvailable, "Name not available");
 			me.DisplayName = r.DisplayName;
 			Save();
-			return new UpdateUserTitleDisplayNameResult { DisplayName = me.DisplayName };
+			return new UpdateUserTitleDisplayNameResult();
 		}
 
 		// The player by id, else by display name, else the caller.
@@ -363,7 +357,7 @@ namespace PlayFab.Internal
 			if (amount < 0) throw Invalid("Amount", "Amount must not be negative");
 			Wallet(me)[code] += sign * amount;
 			Save();
-			return new ModifyUserVirtualCurrencyResult { PlayFabId = me.PlayFabId, VirtualCurrency = code, BalanceChange = sign * amount, Balance = me.VirtualCurrency[code] };
+			return new ModifyUserVirtualCurrencyResult { VirtualCurrency = code, Balance = me.VirtualCurrency[code] };
 		}
 
 		internal static ModifyUserVirtualCurrencyResult AddUserVirtualCurrency(AddUserVirtualCurrencyRequest r)
@@ -398,11 +392,7 @@ namespace PlayFab.Internal
 				AddContents(a, c.Bundle, parent, granted, currencies);
 				return;
 			}
-			ItemInstance item = new ItemInstance
-			{
-				ItemId = c.ItemId, ItemInstanceId = NewId(), ItemClass = c.ItemClass, DisplayName = c.DisplayName,
-				PurchaseDate = DateTime.UtcNow, RemainingUses = c.UsageCount, BundleParent = parent
-			};
+			ItemInstance item = new ItemInstance { ItemId = c.ItemId, ItemInstanceId = NewId(), RemainingUses = c.UsageCount, BundleParent = parent };
 			a.Inventory.Add(item);
 			granted.Add(Copy(item));
 		}
@@ -475,9 +465,8 @@ namespace PlayFab.Internal
 			foreach (ItemInstance item in offered) me.Inventory.Remove(item);
 			TradeInfo trade = new TradeInfo
 			{
-				TradeId = NewId(), OfferingPlayerId = me.PlayFabId, OfferedInventoryInstanceIds = new List<string>(offeredIds),
-				OfferedCatalogItemIds = offered.Select(i => i.ItemId).ToList(), RequestedCatalogItemIds = new List<string>(requested),
-				AllowedPlayerIds = r.AllowedPlayerIds, OpenedAt = DateTime.UtcNow
+				TradeId = NewId(), OfferingPlayerId = me.PlayFabId,
+				OfferedCatalogItemIds = offered.Select(i => i.ItemId).ToList(), RequestedCatalogItemIds = new List<string>(requested)
 			};
 			State.Trades.Add(trade);
 			Save();
@@ -500,10 +489,10 @@ namespace PlayFab.Internal
 		}
 
 		// A null value deletes the key.
-		internal static void SetGroupData(SharedGroup g, string key, string value, string by, UserDataPermission permission)
+		internal static void SetGroupData(SharedGroup g, string key, string value, UserDataPermission permission)
 		{
 			if (value == null) g.Data.Remove(key);
-			else g.Data[key] = new SharedGroupDataRecord { Value = value, LastUpdatedBy = by, LastUpdated = DateTime.UtcNow, Permission = permission };
+			else g.Data[key] = new SharedGroupDataRecord { Value = value, LastUpdated = DateTime.UtcNow, Permission = permission };
 		}
 
 		// The creator is the first member.
@@ -516,7 +505,7 @@ namespace PlayFab.Internal
 			g.Members.Add(me.PlayFabId);
 			State.SharedGroups[id] = g;
 			Save();
-			return new CreateSharedGroupResult { SharedGroupId = id };
+			return new CreateSharedGroupResult();
 		}
 
 		// Private records are shown to members only; Members only when asked for.
@@ -534,11 +523,11 @@ namespace PlayFab.Internal
 
 		internal static UpdateSharedGroupDataResult UpdateSharedGroupData(UpdateSharedGroupDataRequest r)
 		{
-			Account me = Me();
+			Me();
 			SharedGroup g = Group(r.SharedGroupId, PlayFabErrorCode.InvalidSharedGroupId);
 			if (r.Data == null) throw Invalid("Data", "No data given");
 			foreach (KeyValuePair<string, string> kv in r.Data)
-				SetGroupData(g, kv.Key, kv.Value, me.PlayFabId, r.Permission ?? UserDataPermission.Private);
+				SetGroupData(g, kv.Key, kv.Value, r.Permission ?? UserDataPermission.Private);
 			Save();
 			return new UpdateSharedGroupDataResult();
 		}
@@ -601,7 +590,7 @@ namespace PlayFab.Internal
 			{
 				Account f;
 				if (State.Accounts.TryGetValue(id, out f))
-					friends.Add(new FriendInfo { FriendPlayFabId = f.PlayFabId, Username = f.Username, TitleDisplayName = f.DisplayName });
+					friends.Add(new FriendInfo { FriendPlayFabId = f.PlayFabId, TitleDisplayName = f.DisplayName });
 			}
 			return new GetFriendsListResult { Friends = friends };
 		}
@@ -646,14 +635,14 @@ namespace PlayFab.Internal
 		// Reports go to the shared group that the admin scene lists: reported player -> comment.
 		internal static ReportPlayerClientResult ReportPlayer(ReportPlayerClientRequest r)
 		{
-			Account me = Me();
+			Me();
 			if (string.IsNullOrEmpty(r.ReporteeId)) throw Invalid("ReporteeId", "No player given");
 			Account bad = Player(r.ReporteeId);
 			SharedGroup reports;
 			if (!State.SharedGroups.TryGetValue(ReportsGroup, out reports)) State.SharedGroups[ReportsGroup] = reports = new SharedGroup();
-			SetGroupData(reports, bad.PlayFabId, r.Comment ?? "", me.PlayFabId, UserDataPermission.Public);
+			SetGroupData(reports, bad.PlayFabId, r.Comment ?? "", UserDataPermission.Public);
 			Save();
-			return new ReportPlayerClientResult { Updated = true };
+			return new ReportPlayerClientResult();
 		}
 
 		const string ReportsGroup = "ReportedPlayers_SharedGroup";
@@ -686,8 +675,6 @@ namespace PlayFab.DataModels
 	internal class Account
 	{
 		public string PlayFabId, CustomId, AndroidDeviceId, Username, Email, PasswordHash, DisplayName, PushDeviceToken;
-		public DateTime Created;
-		public DateTime? LastLogin;
 		public Dictionary<string, UserDataRecord> Data = new Dictionary<string, UserDataRecord>();
 		public Dictionary<string, int> Statistics = new Dictionary<string, int>();
 		public Dictionary<string, int> VirtualCurrency = new Dictionary<string, int>();
@@ -709,7 +696,7 @@ namespace PlayFab.DataModels
 	// UsageCount makes an item consumable; a Bundle is opened when granted, a Container when unlocked.
 	internal class CatalogItem
 	{
-		public string ItemId, ItemClass, DisplayName;
+		public string ItemId;
 		public int? UsageCount;
 		public CatalogContents Bundle, Container;
 	}
