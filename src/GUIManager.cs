@@ -192,11 +192,16 @@ public class GUIManager : MonoBehaviour
 	// The new day's sign-up reward waits on its day of the calendar.
 	public void ShowNewDayReward()
 	{
+		RefreshSignUpButtons();
+		NewDayReward_GO.SetActive(true);
+	}
+
+	public void RefreshSignUpButtons()
+	{
 		foreach (SignUpButton button in SignUpButtons)
 		{
 			button.RefreshButton();
 		}
-		NewDayReward_GO.SetActive(true);
 	}
 	#endregion
 

@@ -36,8 +36,6 @@ public class PlayerManager : MonoBehaviour
     public int ShardPrimal;
     public int BuddyCoins;
 
-    public int Signup_Day;
-    public bool IsCollectable_Singup_Day;
     public bool GemReward_Available_LOGIN_REWARD;
     public bool IsCardLordStatusActive;
 
@@ -90,6 +88,21 @@ public class PlayerManager : MonoBehaviour
     {
         get { return ticketShards; }
         set { ticketShards = value; PlayfabManager.instance.SaveTicketShards(); }
+    }
+
+    // The sign-up calendar: the day reached and whether its reward is still to collect.
+    public int signup_Day;
+    public int Signup_Day
+    {
+        get { return signup_Day; }
+        set { signup_Day = value; PlayfabManager.instance.SaveSignupDay(); }
+    }
+
+    public bool isCollectable_Singup_Day;
+    public bool IsCollectable_Singup_Day
+    {
+        get { return isCollectable_Singup_Day; }
+        set { isCollectable_Singup_Day = value; PlayfabManager.instance.SaveSignupDay(); }
     }
 
     public int friendReferralReached;

@@ -39,6 +39,8 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
         pm.OneTimeInapps_string = Text(data, "OneTimeInapps", inapps);
         pm.ticketShards = Number(data, "Ticket_Shards", pm.ticketShards);
         pm.friendReferralReached = Number(data, "FriendReferralReached", pm.friendReferralReached);
+        pm.signup_Day = Number(data, "Signup_Day", pm.signup_Day);
+        pm.isCollectable_Singup_Day = Flag(data, "Is_Signup_Day_Collectable", pm.isCollectable_Singup_Day);
         pm.level = Number(data, "Player_Level", pm.level);
         pm.exp = Number(data, "Player_Exp", pm.exp);
         pm.already5GemsDraw = Flag(data, "Already_5Gems_Draw", pm.already5GemsDraw);
@@ -132,6 +134,22 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
             SavingScreen.SetActive(true);
             PlayFabClientAPI.AddUserVirtualCurrency(request, SubCurrenciesCallback, OnPlayFabError);
         }
+    }
+
+    public void SaveSignupDay()
+    {
+        UpdateUserDataRequest request = new UpdateUserDataRequest();
+        request.Permission = UserDataPermission.Public;
+        request.Data = new Dictionary<string, string>();
+        SavingScreen.SetActive(true);
+        request.Data.Add("Signup_Day", PlayerManager.instance.Signup_Day.ToString());
+        request.Data.Add("Is_Signup_Day_Collectable", PlayerManager.instance.IsCollectable_Singup_Day.ToString());
+        PlayFabClientAPI.UpdateUserData(request, SaveSignupDayCallback, OnPlayFabError);
+    }
+
+    void SaveSignupDayCallback(UpdateUserDataResult result)
+    {
+        SavingScreen.SetActive(false);
     }
 
     /// <summary>

@@ -220,6 +220,8 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
                     GUIManager.instance.SetupSpinButton();
                     // The daily task rows take the loaded flags and progress (not only on a new day).
                     GUIManager.instance.UpdateDailyTasksProgress();
+                    // So does the sign-up calendar with the loaded day.
+                    GUIManager.instance.RefreshSignUpButtons();
                     GUIManager.instance.RefreshEvolveButton();
                     GUIManager.instance.RefreshGemBonusText();
 

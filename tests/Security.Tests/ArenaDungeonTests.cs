@@ -34,13 +34,6 @@ public class ArenaDungeonTests : SceneTest
 		return first;
 	}
 
-	// The stored game day becomes a past one, so the next start is on a new game day.
-	void EndTheDay()
-	{
-		PlayFabClientAPI.UpdateUserData(new UpdateUserDataRequest { Data = new Dictionary<string, string> { { "GameDay_Last", "2000-01-01" } } }, r => { }, e => { });
-		Run("wait 1");
-	}
-
 	int[] DungeonTotals()
 	{
 		var d = Dungeon;

@@ -76,7 +76,7 @@ public class LoginTests : SceneTest
 		Assert.Equal(5, Find<ArenaManager>().Attempts_Left);
 		Assert.DoesNotContain("new day", Restart());
 		Assert.Equal(2, Find<PlayerManager>().Ticket);
-		SaveData("GameDay_Last", "2000-01-01");
+		EndTheDay();
 		Assert.Contains("new day", Restart());
 		Assert.Equal(3, Find<PlayerManager>().Ticket);
 	}
@@ -235,7 +235,7 @@ public class LoginTests : SceneTest
 		Run("click PlayerManager " + (meatBefore < pm.Meat ? "SubMeat " + (pm.Meat - meatBefore) : "AddMeat " + (meatBefore - pm.Meat)), "wait 1");
 		pm.CrusadeReached = crusade;
 		if (cardLord) pm.LastGemsPurchaseDate = BrivaVia.Lantelin.ServerTime.GetSoftServerTime().AddDays(3).Ticks;
-		SaveData("GameDay_Last", "2000-01-01");
+		EndTheDay();
 		Restart();
 		Assert.Equal(attempts, Find<ArenaManager>().Attempts_Left);
 		Assert.Equal(meat, Find<PlayerManager>().Meat);

@@ -72,18 +72,27 @@ public class RewardTests : SceneTest
 	}
 
 	[Fact]
-	public void SignUpDayCollectedOnce()
+	public void SignUpDayCollectedOnceAndKeptOverRestarts()
 	{
 		// A new player's first day opens day 2 of the calendar (Signup_Day 1); day 2 pays 200 gems.
 		const string Days = "GUIManager/SignUpButtons/SignUpButtons";
 		int gems = Pm.Diamonds;
 		Run("click " + Days + "2 ButtonSignUpClicked", "wait 1");
 		Assert.Equal(gems, Pm.Diamonds);
+		// Another start the same day still offers the day.
+		Start("player-1");
 		Assert.Contains(Rewards + ": +200 Gems", Run("click " + Days + "1 ButtonSignUpClicked", "wait 1", "show " + Rewards));
 		Assert.Equal(gems + 200, Pm.Diamonds);
 		Assert.Contains(Days + "1/Ok_Image", Run("show " + Days + "1"));
+		Start("player-1");
 		Run("click " + Days + "1 ButtonSignUpClicked", "wait 1");
 		Assert.Equal(gems + 200, Pm.Diamonds);
+		// The next game day offers day 3.
+		EndTheDay();
+		Start("player-1");
+		Assert.Equal(2, Pm.Signup_Day);
+		Assert.True(GUIManager.instance.SignUpButtons[2].Button.interactable);
+		Assert.False(GUIManager.instance.SignUpButtons[1].Button.interactable);
 	}
 
 	[Fact]

@@ -40,6 +40,13 @@ public abstract class SceneTest : IDisposable
 		return output.ToString().Substring(from);
 	}
 
+	// The stored game day becomes a past one, so the next start is on a new game day.
+	protected void EndTheDay()
+	{
+		PlayFab.PlayFabClientAPI.UpdateUserData(new PlayFab.ClientModels.UpdateUserDataRequest { Data = new System.Collections.Generic.Dictionary<string, string> { { "GameDay_Last", "2000-01-01" } } }, r => { }, e => { });
+		Run("wait 1");
+	}
+
 	protected static T Find<T>() where T : Component { return UnityEngine.Object.FindObjectOfType<T>(); }
 
 	public void Dispose() { Console.SetOut(console); File.Delete(stateFile); }
