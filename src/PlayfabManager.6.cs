@@ -289,5 +289,51 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
         SavingScreen.SetActive(false);
     }
 
+    /// <summary>
+    /// A player names the friend who brought them: the friend's group gets a REFERRAL_AWARDED event
+    /// from this player, once per player.
+    /// </summary>
+    public void SendFriendReferral(string friendDisplayName)
+    {
+        if (PlayerManager.instance.FriendReferralAlreadySent)
+        {
+            GUIManager.instance.ShowMessage("Referral already sent!");
+            return;
+        }
+
+        GetUserCombinedInfoRequest request = new GetUserCombinedInfoRequest();
+        request.TitleDisplayName = friendDisplayName;
+        SavingScreen.SetActive(true);
+        PlayFabClientAPI.GetUserCombinedInfo(request, SendFriendReferralCallback, SendFriendReferralFailedCallback);
+    }
+
+    void SendFriendReferralCallback(GetUserCombinedInfoResult result)
+    {
+        RunCloudScriptRequest request = new RunCloudScriptRequest();
+        request.ActionId = "StoreInfoInFriendSharedGroup";
+        request.ParamsEncoded = "{\"FriendPlayfabID\":\"" + EscapeJsonString(result.PlayFabId) + "_FriendsShared" + "\",\"PlayfabID\":\"" + EscapeJsonString(this.PlayfabID) + ";" + (int)FriendEventEntry.EVENT_TYPE.REFERRAL_AWARDED + ";" + "\",\"Props\":\"" + EscapeJsonString(PlayerManager.instance.Name) + ";\"}";
+        PlayFabClientAPI.RunCloudScript(request, SendFriendReferralStoredCallback, OnPlayFabError);
+    }
+
+    void SendFriendReferralStoredCallback(RunCloudScriptResult result)
+    {
+        SavingScreen.SetActive(false);
+        PlayerManager.instance.FriendReferralAlreadySent = true;
+        GUIManager.instance.ShowMessage("Referral sent!");
+    }
+
+    void SendFriendReferralFailedCallback(PlayFabError error)
+    {
+        SavingScreen.SetActive(false);
+        if (error.Error == PlayFabErrorCode.AccountNotFound)
+        {
+            GUIManager.instance.ShowMessage("Player not found!");
+        }
+        else
+        {
+            OnPlayFabError(error);
+        }
+    }
+
     #endregion
 }

@@ -235,13 +235,18 @@ public class SocialTests : SceneTest
 	}
 
 	[Fact]
-	public void ReferralRewardPaysTheReachedStep()
+	public void ReferralSentOnceAndPaysTheReachedStep()
 	{
-		StoreEvents("C;5;", "Carl;");
+		Player("player-1", "Alice");
+		Player("player-3", "Carol");
+		Assert.Contains("Message_Text: Player not found!", Run("click PlayfabManager SendFriendReferral Nobody", "wait 1", "show GUIManager"));
+		Assert.Contains("Message_Text: Referral sent!", Run("click PlayfabManager SendFriendReferral Alice", "wait 1", "show GUIManager"));
+		Start("player-3");
+		Assert.Contains("Message_Text: Referral already sent!", Run("click PlayfabManager SendFriendReferral Alice", "wait 1", "show GUIManager"));
 		Start("player-1");
 		var pm = Find<PlayerManager>();
 		int gems = pm.Diamonds;
-		Assert.Contains("Carl</color> sent you a Referral Reward!", Run("show " + Events));
+		Assert.Contains("Carol</color> sent you a Referral Reward!", Run("show " + Events));
 		Run("click " + Event + " OkButtonClicked", "wait 1");
 		Assert.Equal(1, pm.FriendReferralReached);
 		Assert.Equal(gems + 50, pm.Diamonds);
