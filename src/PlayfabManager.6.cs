@@ -179,15 +179,21 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
     {
         if (friendEventsSharedDataChecked) return;
         friendEventsSharedDataChecked = true;
-        GetSharedGroupDataRequest check = new GetSharedGroupDataRequest();
-        check.SharedGroupId = PlayfabID + "_FriendsShared";
-        PlayFabClientAPI.GetSharedGroupData(check, exists => { }, missing =>
-        {
-            CreateSharedGroupRequest request = new CreateSharedGroupRequest();
-            request.SharedGroupId = check.SharedGroupId;
-            SavingScreen.SetActive(true);
-            PlayFabClientAPI.CreateSharedGroup(request, CreateFriendEventsSharedDataCallback, OnPlayFabError);
-        });
+        GetSharedGroupDataRequest request = new GetSharedGroupDataRequest();
+        request.SharedGroupId = PlayfabID + "_FriendsShared";
+        PlayFabClientAPI.GetSharedGroupData(request, FriendEventsSharedDataFoundCallback, FriendEventsSharedDataMissingCallback);
+    }
+
+    void FriendEventsSharedDataFoundCallback(GetSharedGroupDataResult result)
+    {
+    }
+
+    void FriendEventsSharedDataMissingCallback(PlayFabError error)
+    {
+        CreateSharedGroupRequest request = new CreateSharedGroupRequest();
+        request.SharedGroupId = PlayfabID + "_FriendsShared";
+        SavingScreen.SetActive(true);
+        PlayFabClientAPI.CreateSharedGroup(request, CreateFriendEventsSharedDataCallback, OnPlayFabError);
     }
 
     void CreateFriendEventsSharedDataCallback(CreateSharedGroupResult result)
@@ -201,12 +207,17 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
         request.SharedGroupId = PlayfabID + "_FriendsShared";
         request.GetMembers = false;
         SavingScreen.SetActive(true);
-        PlayFabClientAPI.GetSharedGroupData(request, GetFriendsEventsSharedDataCallback, error =>
+        PlayFabClientAPI.GetSharedGroupData(request, GetFriendsEventsSharedDataCallback, GetFriendsEventsSharedDataErrorCallback);
+    }
+
+    void GetFriendsEventsSharedDataErrorCallback(PlayFabError error)
+    {
+        // A new player's group is made after this first look (CreateFriendEventsSharedData): no events yet.
+        SavingScreen.SetActive(false);
+        if (error.Error != PlayFabErrorCode.InvalidSharedGroupId)
         {
-            // A new player's group is made after this first look (CreateFriendEventsSharedData): no events yet.
-            SavingScreen.SetActive(false);
-            if (error.Error != PlayFabErrorCode.InvalidSharedGroupId) OnPlayFabErrorSoft(error);
-        });
+            OnPlayFabErrorSoft(error);
+        }
     }
 
     void GetFriendsEventsSharedDataCallback(GetSharedGroupDataResult result)

@@ -244,7 +244,9 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
                     AfterLogin_FSM.SendEvent("AfterLoginTestForLoggedID");
                     Deck_FSM.SendEvent("FillDeck");
                     UserLoggedAndPlayingGame = true; 
-                    PlayFabClientAPI.GetPhotonAuthenticationToken(new GetPhotonAuthenticationTokenRequest { PhotonApplicationId = ChatClientPhotonManager.instance.PhotonAppID }, OnPhotonAuthenticationSuccess, OnPlayFabError);
+                    GetPhotonAuthenticationTokenRequest request = new GetPhotonAuthenticationTokenRequest();
+                    request.PhotonApplicationId = ChatClientPhotonManager.instance.PhotonAppID;
+                    PlayFabClientAPI.GetPhotonAuthenticationToken(request, OnPhotonAuthenticationSuccess, OnPlayFabError);
 
                     IsFBLinked();
                     SetupNotifications();

@@ -48,7 +48,6 @@ namespace UnityEngine
 				return data = (data ?? Directory.GetCurrentDirectory()).TrimEnd('/');
 			}
 		}
-		public static string persistentDataPath { get { return Path.GetTempPath(); } }
 		public static bool isEditor { get { return true; } }
 		public static bool isPlaying { get { return true; } }
 		public static string productName { get { return "Security"; } }
@@ -65,7 +64,7 @@ namespace UnityEngine
 		public static int frameCount { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, F1, Return, Space }
+	public enum KeyCode { None, Escape, F1 }
 
 	public static class Input
 	{
@@ -82,21 +81,14 @@ namespace UnityEngine
 		internal static System.Random rng = new System.Random();
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 
 	public static class Mathf
 	{
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
-		public static int Max(int a, int b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
-		public static float Max(float a, float b) { return Math.Max(a, b); }
-		public static float Clamp(float v, float min, float max) { return Math.Max(min, Math.Min(max, v)); }
-		public static int Clamp(int v, int min, int max) { return Math.Max(min, Math.Min(max, v)); }
-		public static float Abs(float f) { return Math.Abs(f); }
 	}
 
 	public struct Vector3
@@ -130,7 +122,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white { get { return new Color(1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0); } }
 		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color green { get { return new Color(0, 1, 0); } }
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
@@ -144,7 +135,7 @@ namespace UnityEngine
 		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	}
 
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 	public static class Screen { public static int sleepTimeout; }
 
 	public static class SystemInfo
@@ -173,7 +164,6 @@ namespace UnityEngine
 			try { bytes = File.ReadAllBytes(url.StartsWith("file://") ? url.Substring(7) : url); }
 			catch (Exception e) { error = e.Message; }
 		}
-		public bool isDone { get { return true; } }
 		public string text { get { return bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { return new Texture2D(2, 2) { name = Path.GetFileNameWithoutExtension(url), data = bytes }; } }
 	}

@@ -72,7 +72,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool selfActive = true;
 		readonly RectTransform rect;
-		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
@@ -135,11 +134,6 @@ namespace UnityEngine
 			if (!Messages.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var go in GetComponentsInChildren<Transform>().Select(t => t.gameObject).ToList())
-				Messages.Send(go, methodName, value);
-		}
 
 		// Active objects by name, or by a path from a root ("Canvas/Panel/Button").
 		public static GameObject Find(string name)
@@ -166,7 +160,6 @@ namespace UnityEngine
 			StandInLoop.loading++;
 			var copy = new GameObject(original.name + (parent == null ? "(Clone)" : ""));
 			copy.selfActive = original.selfActive;
-			copy.tag = original.tag;
 			map[original] = copy;
 			map[original.rect] = copy.rect;
 			copy.rect.localPosition = original.rect.localPosition;
@@ -206,7 +199,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
@@ -215,7 +207,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -231,21 +222,11 @@ namespace UnityEngine
 				if (awoken && go.activeInHierarchy) Messages.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return StandInLoop.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Messages.Call(this, methodName)); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() { StandInLoop.StopCoroutines(this); }
-		public void Invoke(string methodName, float time) { StandInLoop.Invoke(this, methodName, time, -1); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { StandInLoop.Invoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { StandInLoop.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { StandInLoop.CancelInvoke(this, methodName); }
-		public bool IsInvoking(string methodName) { return StandInLoop.IsInvoking(this, methodName); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -254,7 +235,6 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
-		public Quaternion localRotation = Quaternion.identity;
 
 		public Transform parent { get { return parentT; } set { SetParent(value); } }
 		public Vector3 position
@@ -262,10 +242,6 @@ namespace UnityEngine
 			get { return parentT == null ? localPosition : parentT.position + localPosition; }
 			set { localPosition = parentT == null ? value : value - parentT.position; }
 		}
-		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public Transform root { get { return parentT == null ? this : parentT.root; } }
 
 		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -280,21 +256,8 @@ namespace UnityEngine
 			else if (was && !go.activeInHierarchy) StandInLoop.Deactivated(go);
 		}
 		public void SetAsFirstSibling() { Siblings.Remove(this); Siblings.Insert(0, this); }
-		public void SetAsLastSibling() { Siblings.Remove(this); Siblings.Add(this); }
-		public void SetSiblingIndex(int index) { Siblings.Remove(this); Siblings.Insert(Math.Min(index, Siblings.Count), this); }
-		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
 		IList Siblings { get { return parentT != null ? (IList)parentT.children : new List<Transform>(); } }
 
-		public Transform Find(string path)
-		{
-			Transform t = this;
-			foreach (var part in path.Split('/'))
-			{
-				t = t.children.FirstOrDefault(c => c.go.name == part);
-				if (t == null) return null;
-			}
-			return t;
-		}
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
 

@@ -50,10 +50,8 @@ namespace UnityEngine
 			public bool endOfFrame;
 			public int frame;
 		}
-		class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
 
 		static readonly List<Routine> routines = new List<Routine>();
-		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly Queue<string> keys = new Queue<string>();
 
@@ -152,11 +150,6 @@ namespace UnityEngine
 			return r.handle;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (var r in routines.Where(r => r.owner == owner)) r.handle.done = true;
-		}
-
 		static void Step(Routine r)
 		{
 			r.frame = Time.frameCount;
@@ -182,21 +175,8 @@ namespace UnityEngine
 			routines.Remove(r);
 		}
 
-		internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
-		{
-			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
-		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Any(i => i.owner == owner && i.method == method);
-		}
-
-		// Something still to come: a posted result, a coroutine or an Invoke.
-		public static bool Busy { get { return HasPosted || routines.Count > 0 || invokes.Count > 0; } }
+		// Something still to come: a posted result or a coroutine.
+		public static bool Busy { get { return HasPosted || routines.Count > 0; } }
 
 		// One frame of the player loop.
 		public static void Frame()
@@ -212,12 +192,6 @@ namespace UnityEngine
 				if (!b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) { b.started = true; Messages.Call(b, "Start"); }
 			foreach (var b in behaviours)
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) Messages.Call(b, "Update");
-			foreach (var i in invokes.ToList())
-				if (i.due <= Time.time + 0.0001f && invokes.Contains(i))
-				{
-					if (i.repeat > 0) i.due += i.repeat; else invokes.Remove(i);
-					if (i.owner && i.owner.gameObject.activeInHierarchy) Messages.Call(i.owner, i.method);
-				}
 			RunRoutines(false);
 			RunRoutines(true);
 			foreach (var d in doomed.ToList())
@@ -262,7 +236,7 @@ namespace UnityEngine
 		{
 			// The old world's objects are gone, as after a scene load, so cached singletons are found anew.
 			foreach (var g in AllObjects()) { foreach (var c in g.components) c.destroyed = true; g.destroyed = true; }
-			roots.Clear(); routines.Clear(); invokes.Clear(); doomed.Clear(); keys.Clear();
+			roots.Clear(); routines.Clear(); doomed.Clear(); keys.Clear();
 			RunPosted();
 			lock (posted) posted.Clear();
 			Application.logHandler = null;
