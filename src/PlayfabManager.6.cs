@@ -288,11 +288,18 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
             }
         }
 
+        StoreInfoInFriendSharedGroup(buddyCoinsFriendID, FriendEventEntry.EVENT_TYPE.BUDDY_COINS_RECIEVED, PlayerManager.instance.Name + ";" + (received + FriendsManager.BUDDY_COIN_GIFT_AMOUNT), GetBuddyCoinsRecievedStoredCallback);
+    }
+
+    // One event record from this player in the friend's group ("<PlayfabID>;<type>;" = props), through the
+    // server's StoreInfoInFriendSharedGroup action.
+    void StoreInfoInFriendSharedGroup(string friendPlayfabID, FriendEventEntry.EVENT_TYPE eventType, string props, System.Action<RunCloudScriptResult> callback)
+    {
         RunCloudScriptRequest request = new RunCloudScriptRequest();
         request.ActionId = "StoreInfoInFriendSharedGroup";
-        request.ParamsEncoded = "{\"FriendPlayfabID\":\"" + EscapeJsonString(buddyCoinsFriendID) + "_FriendsShared" + "\",\"PlayfabID\":\"" + EscapeJsonString(this.PlayfabID) + ";" + (int)FriendEventEntry.EVENT_TYPE.BUDDY_COINS_RECIEVED + ";" + "\",\"Props\":\"" + EscapeJsonString(PlayerManager.instance.Name) + ";" + (received + FriendsManager.BUDDY_COIN_GIFT_AMOUNT) + "\"}";
+        request.ParamsEncoded = "{\"FriendPlayfabID\":\"" + EscapeJsonString(friendPlayfabID) + "_FriendsShared" + "\",\"PlayfabID\":\"" + EscapeJsonString(this.PlayfabID) + ";" + (int)eventType + ";" + "\",\"Props\":\"" + EscapeJsonString(props) + "\"}";
         SavingScreen.SetActive(true);
-        PlayFabClientAPI.RunCloudScript(request, GetBuddyCoinsRecievedStoredCallback, OnPlayFabError);
+        PlayFabClientAPI.RunCloudScript(request, callback, OnPlayFabError);
     }
 
     void GetBuddyCoinsRecievedStoredCallback(RunCloudScriptResult result)
@@ -320,10 +327,7 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
 
     void SendFriendReferralCallback(GetUserCombinedInfoResult result)
     {
-        RunCloudScriptRequest request = new RunCloudScriptRequest();
-        request.ActionId = "StoreInfoInFriendSharedGroup";
-        request.ParamsEncoded = "{\"FriendPlayfabID\":\"" + EscapeJsonString(result.PlayFabId) + "_FriendsShared" + "\",\"PlayfabID\":\"" + EscapeJsonString(this.PlayfabID) + ";" + (int)FriendEventEntry.EVENT_TYPE.REFERRAL_AWARDED + ";" + "\",\"Props\":\"" + EscapeJsonString(PlayerManager.instance.Name) + ";\"}";
-        PlayFabClientAPI.RunCloudScript(request, SendFriendReferralStoredCallback, OnPlayFabError);
+        StoreInfoInFriendSharedGroup(result.PlayFabId, FriendEventEntry.EVENT_TYPE.REFERRAL_AWARDED, PlayerManager.instance.Name + ";", SendFriendReferralStoredCallback);
     }
 
     void SendFriendReferralStoredCallback(RunCloudScriptResult result)

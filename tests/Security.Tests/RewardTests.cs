@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Google2u;
 using UnityEngine;
@@ -128,8 +129,8 @@ public class RewardTests : SceneTest
 	public void ReviveAdWinsTheLostBattle()
 	{
 		// A Skeleton (8 HP, 3 ATK) against a stronger one (12 HP, 5 ATK) falls in 2 rounds and needs 4; revived, in 4.
-		Pm.PlayerCards_Deck = new System.Collections.Generic.List<int> { 0 };
-		Pm.EnemyCards_Deck = new System.Collections.Generic.List<int> { 2 };
+		Pm.PlayerCards_Deck = new List<int> { 0 };
+		Pm.EnemyCards_Deck = new List<int> { 2 };
 		Find<ArenaManager>().ArenaTry = true;
 		Find<ArenaManager>().Gold_Win_Amount = 100;
 		Run("click ShowUnityAd ShowAd");

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using PlayFab;
+using PlayFab.ClientModels;
 using UnityEngine;
 using Xunit;
 
@@ -43,7 +46,7 @@ public abstract class SceneTest : IDisposable
 	// The stored game day becomes a past one, so the next start is on a new game day.
 	protected void EndTheDay()
 	{
-		PlayFab.PlayFabClientAPI.UpdateUserData(new PlayFab.ClientModels.UpdateUserDataRequest { Data = new System.Collections.Generic.Dictionary<string, string> { { "GameDay_Last", "2000-01-01" } } }, r => { }, e => { });
+		PlayFabClientAPI.UpdateUserData(new UpdateUserDataRequest { Data = new Dictionary<string, string> { { "GameDay_Last", "2000-01-01" } } }, r => { }, e => { });
 		Run("wait 1");
 	}
 
