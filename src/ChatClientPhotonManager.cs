@@ -344,6 +344,7 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
             // oldest.
             if (channel.Messages.Count > 20)
             {
+                channel.Senders.RemoveRange(0, channel.Messages.Count - 20);
                 channel.Messages.RemoveRange(0, channel.Messages.Count - 20);
             }
 
@@ -360,9 +361,9 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
 
 
                 int paragonLevel;
-                // Messages that do not have exactly four fields, or whose paragon level is not
-                // numeric, are skipped.
-                if (body.Length == 4 && int.TryParse(body[2], out paragonLevel))
+                // Messages that do not have exactly four fields, whose ID field is not the sender that
+                // Photon authenticated, or whose paragon level is not numeric, are skipped.
+                if (body.Length == 4 && body[1] == channel.Senders[i] && int.TryParse(body[2], out paragonLevel))
                 {
                     newEntry = Instantiate(ChatEntryPrebaf);
                     Chat_Entry entryscript = newEntry.GetComponent<Chat_Entry>();
@@ -392,6 +393,7 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
 
             if (channel.Messages.Count > 20)
             {
+                channel.Senders.RemoveRange(0, channel.Messages.Count - 20);
                 channel.Messages.RemoveRange(0, channel.Messages.Count - 20);
             }
             
@@ -409,7 +411,7 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
                     string[] body = channel.Messages[i].ToString().Split(';');
 
                     int paragonLevel;
-                    if (body.Length == 4 && int.TryParse(body[2], out paragonLevel))
+                    if (body.Length == 4 && body[1] == channel.Senders[i] && int.TryParse(body[2], out paragonLevel))
                     {
                         // Guild rows use their own prefab but the same Chat_Entry script and field
                         // layout.

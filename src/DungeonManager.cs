@@ -380,9 +380,8 @@ public class DungeonManager : MonoBehaviour
                 case DUNGEON_REWARD.GOLD:
                     Gold_Image.SetActive(true);
                     // Integer Random.Range excludes its max, so this rolls GOLD_MIN to GOLD_MAX -
-                    // 1, e.g. 400..2999 below level 16. Every reward below except minions works
-                    // the same way, so COMMON 1/2 always gives 1. Where MIN equals MAX, as with
-                    // EPIC 1/1, Unity returns MIN.
+                    // 1, e.g. 400..2999 below level 16. XP, dust, tickets and gems work the same
+                    // way; card and minion rolls pass MAX + 1, so COMMON 1/2 gives 1 or 2.
                     int LocalGoldAmount = UnityEngine.Random.Range(GOLD_MIN, GOLD_MAX);
                     // Card Lord adds 10%, truncated toward zero. 2999 gold becomes 3298, but a
                     // roll of 1 card stays 1, since (int)1.1 is 1.
@@ -436,7 +435,7 @@ public class DungeonManager : MonoBehaviour
                 case DUNGEON_REWARD.COMMON:
                     Card_Image.sprite = Common_Sprite;
                     Card_Image.gameObject.SetActive(true);
-                    int LocalCommonAmount = UnityEngine.Random.Range(COMMON_MIN, COMMON_MAX);
+                    int LocalCommonAmount = UnityEngine.Random.Range(COMMON_MIN, COMMON_MAX + 1);
                     if (PlayerManager.instance.IsCardLordStatusActive)
                         LocalCommonAmount = (int)(LocalCommonAmount * 1.1f);
                     Common_Total += LocalCommonAmount;
@@ -447,7 +446,7 @@ public class DungeonManager : MonoBehaviour
                 case DUNGEON_REWARD.UNCOMMON:
                     Card_Image.sprite = Uncommon_Sprite;
                     Card_Image.gameObject.SetActive(true);
-                    int LocalUncommonAmount = UnityEngine.Random.Range(UNCOMMON_MIN, UNCOMMON_MAX);
+                    int LocalUncommonAmount = UnityEngine.Random.Range(UNCOMMON_MIN, UNCOMMON_MAX + 1);
                     if (PlayerManager.instance.IsCardLordStatusActive)
                         LocalUncommonAmount = (int)(LocalUncommonAmount * 1.1f);
                     Uncommon_Total += LocalUncommonAmount;
@@ -458,7 +457,7 @@ public class DungeonManager : MonoBehaviour
                 case DUNGEON_REWARD.RARE:
                     Card_Image.sprite = Rare_Sprite;
                     Card_Image.gameObject.SetActive(true);
-                    int LocalRareAmount = UnityEngine.Random.Range(RARE_MIN, RARE_MAX);
+                    int LocalRareAmount = UnityEngine.Random.Range(RARE_MIN, RARE_MAX + 1);
                     if (PlayerManager.instance.IsCardLordStatusActive)
                         LocalRareAmount = (int)(LocalRareAmount * 1.1f);
                     Rare_Total += LocalRareAmount;
@@ -469,7 +468,7 @@ public class DungeonManager : MonoBehaviour
                 case DUNGEON_REWARD.EPIC:
                     Card_Image.sprite = Epic_Sprite;
                     Card_Image.gameObject.SetActive(true);
-                    int LocalEpicAmount = UnityEngine.Random.Range(EPIC_MIN, EPIC_MAX);
+                    int LocalEpicAmount = UnityEngine.Random.Range(EPIC_MIN, EPIC_MAX + 1);
                     if (PlayerManager.instance.IsCardLordStatusActive)
                         LocalEpicAmount = (int)(LocalEpicAmount * 1.1f);
                     Epic_Total += LocalEpicAmount;
@@ -480,7 +479,7 @@ public class DungeonManager : MonoBehaviour
                 case DUNGEON_REWARD.LEGENDARY:
                     Card_Image.sprite = Legendary_Sprite;
                     Card_Image.gameObject.SetActive(true);
-                    int LocalLegendaryAmount = UnityEngine.Random.Range(LEGENDARY_MIN, LEGENDARY_MAX);
+                    int LocalLegendaryAmount = UnityEngine.Random.Range(LEGENDARY_MIN, LEGENDARY_MAX + 1);
                     if (PlayerManager.instance.IsCardLordStatusActive)
                         LocalLegendaryAmount = (int)(LocalLegendaryAmount * 1.1f);
                     Legendary_Total += LocalLegendaryAmount;

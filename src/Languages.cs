@@ -74,7 +74,8 @@ public class Languages : MonoBehaviour
 	
 	public LanguageDataPool.Item GetLocalizedItem(string key)
 	{
-		return dataPool.GetLocalizedItem(key);
+		// Without a loaded file every key is missing.
+		return dataPool != null ? dataPool.GetLocalizedItem(key) : null;
 	}
 	
 	public string GetLocalizedValue(string key)
@@ -104,14 +105,15 @@ public class Languages : MonoBehaviour
 			// factor equal to -999 counts as 1.
 			float fontSize = item.baseFontSize == LanguageDataPool.Item.DEFAULT_ITEM_VALUE ? label.transform.localScale.x : item.baseFontSize;
 			fontSize *= item.fontSizeMult == LanguageDataPool.Item.DEFAULT_ITEM_VALUE ? 1 : item.fontSizeMult;
-			// Needs a "_Global" item in the file, because GlobalSetup is read directly.
-			fontSize *= dataPool.GlobalSetup.fontSizeMult == LanguageDataPool.Item.DEFAULT_ITEM_VALUE ? 1 : dataPool.GlobalSetup.fontSizeMult;
+			// A file without a "_Global" item applies no global factors.
+			LanguageDataPool.Item globalSetup = dataPool.GlobalSetup ?? new LanguageDataPool.Item();
+			fontSize *= globalSetup.fontSizeMult == LanguageDataPool.Item.DEFAULT_ITEM_VALUE ? 1 : globalSetup.fontSizeMult;
 			
 			// Base 0.1, item mult 1.5, global 2 give y 0.3. The x value is further multiplied by
 			// the item and global xScale.
 			float xScale = fontSize;
 			xScale *= item.xScale == LanguageDataPool.Item.DEFAULT_ITEM_VALUE ? 1 : item.xScale;
-			xScale *= dataPool.GlobalSetup.xScale == LanguageDataPool.Item.DEFAULT_ITEM_VALUE ? 1 : dataPool.GlobalSetup.xScale;
+			xScale *= globalSetup.xScale == LanguageDataPool.Item.DEFAULT_ITEM_VALUE ? 1 : globalSetup.xScale;
 
 			label.transform.localScale = new Vector3(xScale, fontSize, 1);
 			

@@ -77,6 +77,7 @@ namespace ExitGames.Client.Photon.Chat
 				if (PublicChannels.TryGetValue(channelName, out channel))
 				{
 					channel.Messages.AddRange(messages);
+					channel.Senders.AddRange(senders);
 				}
 				l.OnGetMessages(channelName, senders, messages);
 			});

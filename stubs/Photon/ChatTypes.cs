@@ -17,11 +17,13 @@ namespace ExitGames.Client.Photon.Chat
 		void OnStatusUpdate(string user, int status, bool gotMessage, object message);
 	}
 
-	// A subscribed channel on the client: the messages received so far, oldest first.
+	// A subscribed channel on the client: the messages received so far, oldest first, and beside each the
+	// user ID that the server authenticated as its sender.
 	public class ChatChannel
 	{
 		public readonly string Name;
 		public readonly List<object> Messages = new List<object>();
+		public readonly List<string> Senders = new List<string>();
 
 		public ChatChannel(string name)
 		{

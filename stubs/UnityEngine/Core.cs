@@ -41,8 +41,9 @@ namespace UnityEngine
 		{
 			get
 			{
+				string named = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
+				if (named != null) return named.TrimEnd('/');
 				if (data != null) return data;
-				data = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
 				for (var dir = new DirectoryInfo(AppContext.BaseDirectory); data == null && dir != null; dir = dir.Parent)
 					if (File.Exists(Path.Combine(dir.FullName, "src", "Security.csproj"))) data = Path.Combine(dir.FullName, "src");
 				return data = (data ?? Directory.GetCurrentDirectory()).TrimEnd('/');

@@ -316,5 +316,12 @@ public class ArenaDungeonTests : SceneTest
 		weights.Add(DungeonManager.DUNGEON_REWARD.LEGENDARY, 4);
 		counts = pool.Cast<DungeonManager.DUNGEON_REWARD>().Skip(1213).GroupBy(r => r).ToDictionary(g => g.Key, g => g.Count());
 		Assert.Equal(weights, counts);
+
+		// A card roll reaches its maximum: 30 common rolls of 1 to 2 cards give more than 30 cards.
+		pool.Clear();
+		pool.Add(DungeonManager.DUNGEON_REWARD.COMMON);
+		Player.Meat = 60;
+		Run(Enumerable.Repeat("click DungeonManager AlotNewReward", 30).ToArray());
+		Assert.InRange((int)Dungeon.Common_Total, 31, 60);
 	}
 }

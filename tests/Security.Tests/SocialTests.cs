@@ -84,9 +84,12 @@ public class SocialTests : SceneTest
 		Assert.True(chat.ChatClientPhoton.PublicChannels.ContainsKey("channel_general"));
 		Assert.False(chat.GuildChatButton.gameObject.activeSelf);
 		Chat(new Other(), "B").PublishMessage("channel_general", "Bob;B;2;hello all");
+		// Carol's message in Bob's name and ID is not shown.
+		Chat(new Other(), "C").PublishMessage("channel_general", "Bob;B;2;from carol");
 		string shown = Run("wait 0.1", "show ChatClientPhotonManager/ChatBox");
 		Assert.Contains("ChatEntryPrebaf(Clone)/PlayerName: [Bob]", shown);
 		Assert.Contains("ChatEntryPrebaf(Clone)/Body: hello all", shown);
+		Assert.DoesNotContain("from carol", shown);
 		Assert.Equal((Color)new Color32(76, 137, 222, 255), chat.ChatBox.GetComponentInChildren<Chat_Entry>().PlayerName.color);
 	}
 

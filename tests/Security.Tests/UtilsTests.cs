@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using BrivaVia;
 using Google2u;
@@ -23,6 +25,12 @@ public class UtilsTests : SceneTest
 		Assert.Contains("word count: 4", Run("keys {f1}"));
 		Assert.Equal(1, observer.changes);
 		Assert.Equal("Play", Languages.Instance.GetLocalizedValue("menu_play"));
+
+		// A data folder without the language file: every key reads as not found.
+		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(Path.GetTempPath(), "no-such-data"));
+		Start("player-1");
+		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", null);
+		Assert.Equal("Localization not found. Key: menu_play", Languages.Instance.GetLocalizedValue("menu_play"));
 	}
 
 	[Fact]
