@@ -476,11 +476,14 @@ public class Admin : MonoBehaviour {
 	#region GEMS
 	public void LoadGemLeaderboard()
 	{
+		// An empty or non-numeric start position reads as 0, the top.
+		int startPosition;
+		int.TryParse(FromPosition_Input.text, out startPosition);
 		PlayFabClientAPI.GetLeaderboard(new GetLeaderboardRequest()
 			{
 				MaxResultsCount = GEMS_RETURN_COUNT,
 				StatisticName = "Player_Gems",
-				StartPosition = int.Parse(FromPosition_Input.text)
+				StartPosition = startPosition
 			}, 
 			LoadGemLeaderboardCallback, OnPlayFabError);
 	}
@@ -500,11 +503,14 @@ public class Admin : MonoBehaviour {
 	#region VALOR
 	public void LoadValorLeaderboard()
 	{
+		// An empty or non-numeric start position reads as 0, the top.
+		int startPosition;
+		int.TryParse(FromPosition_Input.text, out startPosition);
 		PlayFabClientAPI.GetLeaderboard(new GetLeaderboardRequest()
 			{
 				MaxResultsCount = ARENA_VALOR_RETURN_COUNT,
 				StatisticName = "Arena_ValorArena_Session_9",
-				StartPosition = int.Parse(FromPosition_Input.text)
+				StartPosition = startPosition
 			}, 
 			LoadValorLeaderboardCallback, OnPlayFabError);
 	}
@@ -588,7 +594,7 @@ public class Admin : MonoBehaviour {
 			j++;
 		}
 
-		Debug.Log ("Nepriteluv Deck ma karet: " + OponentDeck.Count +"1. karta je :"+((CardManager.ALL_CARDS)OponentDeck[0]).ToString());
+		Debug.Log ("Nepriteluv Deck ma karet: " + OponentDeck.Count +"1. karta je :"+(OponentDeck.Count > 0 ? ((CardManager.ALL_CARDS)OponentDeck[0]).ToString() : ""));
 	}
 
 	public void GetOponentDeck()

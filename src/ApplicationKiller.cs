@@ -61,10 +61,10 @@ public class ApplicationKiller : MonoBehaviour
 	
 	private void ProcessLog(string logString, string stackTrace)
 	{
-		if(IsUnexpectedError(logString, stackTrace))
+		// Only the first unexpected error starts the countdown.
+		if(!errorCamCreated && IsUnexpectedError(logString, stackTrace))
 		{
 			CreateErrorCam();
-			// Each unexpected error starts a separate countdown.
 			StartCoroutine(KillApp(killAppDelay, logString + "\n" + stackTrace));
 		}
 	}

@@ -836,6 +836,7 @@ public class ArenaManager : MonoBehaviour
 		} else if (MyRank >= 5001) {
 			RankReward_Exp_Text.text = mRANK_REWARD_EXP_5001_BELLOW.ToString("N0");
 			RankReward_Gold_Text.text = mRANK_REWARD_GOLD_5001_BELLOW.ToString("N0");
+			RankReward_Gems_Text.text = "0";
 			RankSpread_text.text = "(Rank bellow 5000)";
 		}
 	}

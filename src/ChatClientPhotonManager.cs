@@ -111,8 +111,8 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
 
     public void AddFriends()
     {
-        // The list is built once. GuildmembersStatusesLoaded is never cleared, so later calls do
-        // nothing.
+        // The list is built once a connection. OnDisconnected clears GuildmembersStatusesLoaded, so
+        // the next connection's client gets the friends again.
         if (!GuildmembersStatusesLoaded)
         {
             instance.ChatClientPhoton.AddFriends(Friends.ToArray());
@@ -228,7 +228,12 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
 
     public void Connect()
     {
-        // A new ChatClient replaces any earlier one, and Update services whichever is current.
+        // A new ChatClient replaces any earlier one, which is disconnected, and Update services
+        // whichever is current.
+        if (ChatClientPhoton != null)
+        {
+            ChatClientPhoton.Disconnect();
+        }
         ChatClientPhoton = new ChatClient(this);
 
 
@@ -304,6 +309,7 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
     {
         Debug.Log("Photon : Disconnected!");
         initialized = false;
+        GuildmembersStatusesLoaded = false;
 
     }
 
@@ -450,7 +456,7 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
 
         for (int i = 0; i < channels.Length; i++)
         {
-            subscirbed += channels[i] + '=' + channels[i] + ", ";
+            subscirbed += channels[i] + '=' + results[i] + ", ";
         }
 
         Debug.Log(subscirbed);

@@ -1690,11 +1690,11 @@ public class GuildManager : MonoBehaviour
 
     public void GuildMessageTypingEnded()
     {
-        PlayfabManager.instance.SaveGuildMessageToSharedGroup(NewGuildMessage_Input.text);
         if (NewGuildMessage_Input.text == string.Empty)
         {
             NewGuildMessage_Input.text = "Welcome everyone!";
         }
+        PlayfabManager.instance.SaveGuildMessageToSharedGroup(NewGuildMessage_Input.text);
         GuildMessage_Text.text = NewGuildMessage_Input.text;
         NewGuildMessage_Input.gameObject.SetActive(false);
     }
@@ -1762,6 +1762,12 @@ public class GuildManager : MonoBehaviour
                 {
                     opponentPlayerIDList.Add(eachRecord.Key);
                 }
+            }
+
+            // With no other guild to fight, no war starts and no meat is spent.
+            if (opponentPlayerIDList.Count == 0)
+            {
+                return;
             }
 
             int randomIndex1 = Random.Range(0, opponentPlayerIDList.Count);

@@ -50,7 +50,8 @@ public class PFVariable_Bool : IPlayFabLoginParticipantUser
 	
 	public void GetValueHard(Action<bool, bool> onResult)
 	{
-		OnResult = onResult;
+		// Every caller waiting for a load is answered once, by the first load that completes.
+		OnResult += onResult;
 		Load();
 	}
 	
@@ -73,17 +74,21 @@ public class PFVariable_Bool : IPlayFabLoginParticipantUser
 		}
 		
 		// A missing key keeps the local copy and still reports success.
-		if(OnResult != null)
+		Action<bool, bool> onResult = OnResult;
+		OnResult = null;
+		if(onResult != null)
 		{
-			OnResult(_value, true);
+			onResult(_value, true);
 		}
 	}
 	
 	private void LoadUserDataFailed(PlayFabError error)
 	{
-		if(OnResult != null)
+		Action<bool, bool> onResult = OnResult;
+		OnResult = null;
+		if(onResult != null)
 		{
-			OnResult(_value, false);
+			onResult(_value, false);
 		}
 	}
 	

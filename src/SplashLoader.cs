@@ -67,6 +67,7 @@ public class SplashLoader : MonoBehaviour
 			// the proper way of including it in your GUI/prefab depends on your need.
 			// in my case I need it as a Texture2D instance.
 			displayer.AddSplash(www.texture);
+			www.Dispose();
 			// Display starts as soon as the first image arrives. Later images are appended while
 			// earlier ones are on screen.
 			if(firstSplash)

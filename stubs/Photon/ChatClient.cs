@@ -34,6 +34,11 @@ namespace ExitGames.Client.Photon.Chat
 			ChatService.Connect(this);
 		}
 
+		public void Disconnect()
+		{
+			ChatService.Disconnect(this);
+		}
+
 		// Delivers the callbacks queued before this call; those they cause wait for the next one.
 		public void Service()
 		{

@@ -45,7 +45,7 @@ namespace ExitGames.Client.Photon.Chat
 			client.Post(l => l.OnConnected());
 		}
 
-		static void Disconnect(ChatClient client)
+		internal static void Disconnect(ChatClient client)
 		{
 			clients.Remove(client);
 			client.Connected = false;

@@ -154,7 +154,7 @@ namespace UnityEngine
 	public class WaitForEndOfFrame : YieldInstruction { }
 
 	// Reads file:// URLs (and plain paths); yielding it waits one frame.
-	public class WWW : YieldInstruction
+	public class WWW : YieldInstruction, IDisposable
 	{
 		public readonly string url;
 		public byte[] bytes;
@@ -167,6 +167,7 @@ namespace UnityEngine
 		}
 		public string text { get { return bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { return new Texture2D(2, 2) { name = Path.GetFileNameWithoutExtension(url), data = bytes }; } }
+		public void Dispose() { bytes = null; }
 	}
 
 	// Render types: data holders.
