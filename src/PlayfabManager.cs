@@ -8,7 +8,7 @@ using PlayFab;
 using PlayFab.ClientModels;
 using PlayFab.Internal;
 using PlayFab.DataModels;
-using PlayMaker;
+using HutongGames.PlayMaker;
 using PlayFab.GroupsModels;
 
 

@@ -11,8 +11,8 @@ public class PlayMakerFSM : MonoBehaviour
 	}
 }
 
-// The PlayMaker namespace, which the game's files import.
-namespace PlayMaker
+// PlayMaker's namespace, which the game's files import.
+namespace HutongGames.PlayMaker
 {
 	internal static class Fsm
 	{
