@@ -129,11 +129,11 @@ public class ArenaManager : MonoBehaviour
 	/// </summary>
 	public string ArenaPlayer_Deck_string {
 		get { 
-			string temp = string.Empty;
+			string deckString = string.Empty;
 			foreach (int card in ArenaPlayerDeck) {
-				temp = temp + card.ToString () + ";";
+				deckString = deckString + card.ToString () + ";";
 			}
-			return temp;
+			return deckString;
 		}
 		set { 
 			this.arenaPlayer_Deck_string = value;
@@ -313,11 +313,11 @@ public class ArenaManager : MonoBehaviour
 	/// </summary>
 	public string Oponent_Deck_string {
 		get { 
-			string temp = string.Empty;
+			string deckString = string.Empty;
 			foreach (int card in OponentDeck) {
-				temp = temp + card.ToString () + ";";
+				deckString = deckString + card.ToString () + ";";
 			}
-			return temp;
+			return deckString;
 		}
 		set { 
 			this.oponent_Deck_string = value;
@@ -668,7 +668,7 @@ public class ArenaManager : MonoBehaviour
 		} else {
 			Debug.Log ("Prohrá jsem Valoru : " + Valor_Loss_Amount);
 			// Only displays the loss, because Valor was already reduced at challenge time.
-			GUIManager.instance.AddEffect (0, 0, 0, 0, 0, 0, (int)Valor_Loss_Amount, 0, CardManager.ALL_CARDS.NONE);
+			GUIManager.instance.AddEffect (0, 0, 0, 0, 0, 0, Valor_Loss_Amount, 0, CardManager.ALL_CARDS.NONE);
 			GUIManager.instance.ShowRewards ();
 		}
 		PlayfabManager.instance.LoadLeaderboard ();

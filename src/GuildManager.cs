@@ -739,9 +739,9 @@ public class GuildManager : MonoBehaviour
                                                     " (we have " +
                                                     AmountOfSuitableGuildMembers +
                                                     ") guild members must complete crusade " + CrusaderLevelNeededForNextCrusade;
-            float tmp = ((float)DonateCurrent / (float)DonateMax);
-            Debug.Log("fillAmount : " + tmp);
-            Crusade_Progress.fillAmount = tmp;
+            float fillAmount = ((float)DonateCurrent / (float)DonateMax);
+            Debug.Log("fillAmount : " + fillAmount);
+            Crusade_Progress.fillAmount = fillAmount;
 
             if (GuildCrusade >= MAX_GUILD_CRUSADE_LEVEL)
             {
@@ -825,7 +825,7 @@ public class GuildManager : MonoBehaviour
                 CrusaderLevelNeededForNextCrusade = 4;
                 AmountOfGuildMembersNeededForNextCrusade = 5;
                 DonateMax = 15000;
-                DonateMaxForOnePlayer = (int)(DonateMax / 3);
+                DonateMaxForOnePlayer = DonateMax / 3;
                 DonateSmallAmount = 16 * 2 + 8;
                 DonateBigAmount = 40 * 2 + 20;
                 
@@ -857,7 +857,7 @@ public class GuildManager : MonoBehaviour
                 CrusaderLevelNeededForNextCrusade = 7;
                 AmountOfGuildMembersNeededForNextCrusade = 7;
                 DonateMax = 40000000;
-                DonateMaxForOnePlayer = (int)(DonateMax / 5);
+                DonateMaxForOnePlayer = DonateMax / 5;
                 DonateSmallAmount = 40000 * 2 + 20000;
                 DonateBigAmount = 200000 * 2 + 100000;
                 Crusade_DonateType = DONATE_TYPE.GOLD;
@@ -937,7 +937,7 @@ public class GuildManager : MonoBehaviour
                 CrusaderLevelNeededForNextCrusade = 15;
                 AmountOfGuildMembersNeededForNextCrusade = 6;
                 DonateMax = 4000;
-                DonateMaxForOnePlayer = (int)(DonateMax / 4);
+                DonateMaxForOnePlayer = DonateMax / 4;
                 DonateSmallAmount = 10;
                 DonateBigAmount = 80;
                 Crusade_DonateType = DONATE_TYPE.TICKET;
@@ -947,7 +947,7 @@ public class GuildManager : MonoBehaviour
                 CrusaderLevelNeededForNextCrusade = 16;
                 AmountOfGuildMembersNeededForNextCrusade = 5;
                 DonateMax = 30000;
-                DonateMaxForOnePlayer = (int)(DonateMax / 3);
+                DonateMaxForOnePlayer = DonateMax / 3;
                 DonateSmallAmount = 75;
                 DonateBigAmount = 400;
                 Crusade_DonateType = DONATE_TYPE.GEMS;
