@@ -87,15 +87,15 @@ public class CenterHorizontalLayout : MonoBehaviour
 	/// </summary>
 	public void AddTargetObject(Transform targetObject, bool reparent = true)
 	{
-		Transform[] temp = new Transform[targetObjects.Length + 1];
+		Transform[] newTargets = new Transform[targetObjects.Length + 1];
 		
 		for(int i = 0; i < targetObjects.Length; i++)
 		{
-			temp[i] = targetObjects[i];
+			newTargets[i] = targetObjects[i];
 		}
 		
 		// add a new target at the back
-		temp[temp.Length - 1] = targetObject;
+		newTargets[newTargets.Length - 1] = targetObject;
 		
 		if(reparent)
 		{
@@ -103,7 +103,7 @@ public class CenterHorizontalLayout : MonoBehaviour
 		}
 		
 		// replace targets with the new array
-		targetObjects = temp;
+		targetObjects = newTargets;
 	}
 	
 	public void ClearTargets()

@@ -276,9 +276,9 @@ public class FriendsManager : MonoBehaviour
 
     public bool IsPlayerFriend(string playfabID)
     {
-        foreach(string tmp in ListOfFriends)
+        foreach(string friendID in ListOfFriends)
         {
-            if (tmp.Equals(playfabID))
+            if (friendID.Equals(playfabID))
             {
                 return true;
             }

@@ -55,10 +55,9 @@ public class KickStarterUtils
 	
 	public static T GetRandomEnum<T>()
 	{
-	    System.Array A = System.Enum.GetValues(typeof(T));
+	    System.Array values = System.Enum.GetValues(typeof(T));
 	    // Picks uniformly over Enum.GetValues. Names that share a value each count as a separate
 	    // entry.
-	    T V = (T)A.GetValue(UnityEngine.Random.Range(0,A.Length));
-	    return V;
+	    return (T)values.GetValue(UnityEngine.Random.Range(0,values.Length));
 	}
 }

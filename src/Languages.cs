@@ -29,9 +29,9 @@ public class Languages : MonoBehaviour
 					{
 						Debug.LogError("Could not locate a Languages object. You have to have exactly one Languages in the scene.");
 					}
-					GameObject obj = new GameObject();
-					obj.name = "Languages";
-					instance = (Languages)obj.AddComponent(typeof(Languages));
+					GameObject languagesObject = new GameObject();
+					languagesObject.name = "Languages";
+					instance = (Languages)languagesObject.AddComponent(typeof(Languages));
 				}
 				DontDestroyOnLoad(instance.gameObject);
 			}

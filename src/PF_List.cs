@@ -12,12 +12,12 @@ public class PF_List
     {
         get
         {
-            string temp = string.Empty;
+            string text = string.Empty;
             foreach (string item in items)
             {
-                temp = temp + item + ";";
+                text = text + item + ";";
             }
-            return temp;
+            return text;
         }
         set
         {

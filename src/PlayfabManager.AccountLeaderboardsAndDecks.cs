@@ -594,9 +594,9 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
         ArenaManager.instance.LoadupArenaPlayerDeckFromStrings();
     }
 
-    public void GetPlayerDeck(string PlayfabID)
+    public void GetPlayerDeck(string PlayerPlayfabID)
     {
-        var request = new PlayFab.ClientModels.GetUserDataRequest() { PlayFabId = PlayfabID, Keys = new List<string> { "PlayerCards_Deck", "Player_Level", "ParagonLevel","CrusadeReached"  } };
+        var request = new PlayFab.ClientModels.GetUserDataRequest() { PlayFabId = PlayerPlayfabID, Keys = new List<string> { "PlayerCards_Deck", "Player_Level", "ParagonLevel","CrusadeReached"  } };
         SavingScreen.SetActive(true);
         PlayFab.PlayFabClientAPI.GetUserData(request, GetPlayerDeckCallback, OnPlayFabError);
     }

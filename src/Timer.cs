@@ -52,11 +52,11 @@ public class Timer
 		set
 		{
 			// update and restart the timer if it has been activated
-			bool was = active;
+			bool wasActive = active;
 			active = value;
 			// Only a false-to-true change re-anchors the real-time deadline. Remaining time in
 			// scaled mode is kept.
-			if(active && !was)
+			if(active && !wasActive)
 			{
 				nextTime = UnityEngine.Time.realtimeSinceStartup + timeToTime;
 			}
@@ -163,21 +163,21 @@ public class Timer
 		}
 		else
 		{
-			float ratio;
+			float divisor;
 			if(Time != 0)
 			{
-				ratio = Time;
+				divisor = Time;
 			}
 			else
 			{
-				ratio = 1;
+				divisor = 1;
 				Debug.LogWarning("Beware: Time was ZERO!");
 			}
 			// Scales the remaining time by newTime / Time. Remaining 1 of 4 with new time 8
-			// becomes 2. With Time 0 the ratio is 1.
-			float percent = remainingTime * (newTime / ratio);
+			// becomes 2. With Time 0 the divisor is 1.
+			float scaledRemaining = remainingTime * (newTime / divisor);
 			timeToTime = newTime;
-			remainingTime = percent;
+			remainingTime = scaledRemaining;
 		}
 	}
 }
