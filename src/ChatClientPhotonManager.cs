@@ -476,11 +476,11 @@ public class ChatClientPhotonManager : MonoBehaviour, IChatClientListener
         // as it was.
         switch (status)
         {
-            case 0:
+            case ChatUserStatus.Offline:
                 Friends_Statuses[user].SetStatus(ChatStatus_Entry.CHAT_STATUS.OFFLINE);
                 break;
 
-            case 2:
+            case ChatUserStatus.Online:
                 Friends_Statuses[user].SetStatus(ChatStatus_Entry.CHAT_STATUS.ONLINE_CHATTING);
                 break;
 

@@ -574,7 +574,7 @@ public class DungeonManager : MonoBehaviour
         // changes Minions itself, so the card also stays in the dungeon list afterwards.
         if (Minions.Count == 0)
         {
-            Minions.Add(33);
+            Minions.Add((int)CardManager.ALL_CARDS.SPECTRE_LVL_1);
         }
 
         // A copy, so later changes to the enemy deck and to Minions do not affect each other.

@@ -85,9 +85,6 @@ public partial class PlayfabManager : MonoBehaviour, IPlayFabLoginParticipantTit
 
     private bool guildwarDecksLoaded;
 
-    private static Dictionary<string, int> mm;
-    private static Dictionary<string, int> mn;
-
     private bool IncludeFacebookFriends = true;
 
     /// <summary>
