@@ -163,7 +163,7 @@ public static class Scene
 				holder.SetParent(c.transform, false);
 				Type e = t.GetGenericArguments()[0];
 				for (int i = 0; i < 10; i++)
-					slots.Add(e == typeof(GameObject) ? new GameObject(f.Name + i) { } : (object)Child(holder, f.Name + i, e));
+					slots.Add(e == typeof(GameObject) ? new GameObject(f.Name + i) : (object)Child(holder, f.Name + i, e));
 				foreach (var g in slots.OfType<GameObject>()) g.transform.SetParent(holder, false);
 			}
 			else if (f.GetValue(c) == null && (t == typeof(string) || t.IsArray || typeof(IList).IsAssignableFrom(t) && !t.IsInterface))

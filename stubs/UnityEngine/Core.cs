@@ -25,7 +25,7 @@ namespace UnityEngine
 			var handler = Application.logHandler;
 			if (handler == null) return;
 			try { handler(text, trace, type); }
-			catch (Exception ex2) { Console.WriteLine("[exception] " + ex2); }
+			catch (Exception fromHandler) { Console.WriteLine("[exception] " + fromHandler); }
 		}
 	}
 

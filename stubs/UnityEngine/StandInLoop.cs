@@ -122,7 +122,7 @@ namespace UnityEngine
 			if (obj is GameObject go)
 			{
 				if (go.activeInHierarchy) Deactivated(go);
-				foreach (var g in new List<GameObject>(Enumerable.Repeat(go, 1)).SelectMany(x => { var l = new List<GameObject>(); Collect(x, l); return l; }))
+				foreach (var g in AllObjectsUnder(go))
 				{
 					foreach (var c in g.components) { if (c.awoken) Messages.Call(c, "OnDestroy"); c.destroyed = true; }
 					g.destroyed = true;
